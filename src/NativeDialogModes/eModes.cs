@@ -1,0 +1,11 @@
+/*
+ * Names the two native dialog modes: web-view dialog and fast app-switch sharing.
+ */
+namespace NativeDialogModes
+{
+    public enum eModes
+    {
+        WEBVIEW_DIALOG_MODE,
+        FAST_APP_SWITCH_SHARE_DIALOG,
+    }
+}

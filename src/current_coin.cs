@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class current_coin : MonoBehaviour
+{
+    void Start ()
+    {
+    }
+    
+    void Update ()
+    {
+    }
+    
+    
+    
+}

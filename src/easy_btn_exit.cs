@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public class easy_btn_exit : xUIButton
+{
+	void onClick() {
+		easy_main.setShowFlip();
+	}
+
+}

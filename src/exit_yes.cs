@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class exit_yes : xUIButton {
+
+  void onClick(){
+    Application.Quit();
+  }
+}

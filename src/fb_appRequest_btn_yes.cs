@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class fb_appRequest_btn_yes : xUIButton {
+
+	void onClick () {
+		fb_appRequest_main.setShowFlip();
+		
+		Prime31.AdMobAndroid.hideBanner(true);
+		
+		xMusic.me.PlaySound(mode_main.me.s_button);
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class fb_feed_btn_exit : xUIButton {
+
+	void onClick () {
+		fb_feed_main.setShowFlip();
+		
+		Prime31.AdMobAndroid.hideBanner(true);
+		
+		xMusic.me.PlaySound(mode_main.me.s_button);
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class xAction_Jump : xAction
+{
+	public override void start ()	{}
+	public override void stop()	{}
+}
