@@ -102,7 +102,7 @@ public class Barr_cannon : MonoBehaviour {
 						break;
 					}
 					
-					xMaster.Rotate(gameObject, 0, 0, -Time.deltaTime * 150f);
+					xMaster.Rotate(gameObject, 0, 0, -Time.deltaTime * 150f, Space.Self);
 				} else {
 					temp_angle = transform.eulerAngles.z;
 					if(temp_angle > 180) temp_angle -= 360;
@@ -112,7 +112,7 @@ public class Barr_cannon : MonoBehaviour {
 						break;
 					}
 					
-					xMaster.Rotate(gameObject, 0, 0, Time.deltaTime * 150f);
+					xMaster.Rotate(gameObject, 0, 0, Time.deltaTime * 150f, Space.Self);
 				}
 				
 				yield return null;

@@ -107,7 +107,7 @@ public class Bird : MonoBehaviour {
 						
 			BirdMove.state = bState.State_DEAD;
 			
-			if(StageManager.state != state_.NORMAL)
+			if(StageManager.state != StageManager.State.State_IDLE)
 				return;
 			
 			bDead = true;

@@ -281,8 +281,8 @@ public class BirdMove : MonoBehaviour {
 							deadCounter = 1;
 						}
 						
-						transform.localScale = new Vector3(1.0f + 0.3f* xMath.RangePerTension(0,1,4,deadCounter),
-																		1.0f + 0.3f* xMath.RangePerTension(0,1,4,deadCounter),1.0f);
+						transform.localScale = new Vector3(1.0f + 0.3f* xMath.RangePer(0,1,4,deadCounter),
+																		1.0f + 0.3f* xMath.RangePer(0,1,4,deadCounter),1.0f);
 						
 						birdPlayer.GetComponent<tk2dSprite>().color =
 						new Color(0, 0, 0,birdPlayer.GetComponent<tk2dSprite>().color.a - 0.0304f*10);

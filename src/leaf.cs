@@ -33,7 +33,7 @@ public class leaf : MonoBehaviour {
             case 4:
                 transform.position = new Vector2(Camera.main.transform.position.x + Random.Range(-5f, 5f), Camera.main.transform.position.y + 3);
                 x = Random.Range(0.25f, 0.5f);
-                xMaster.SetScale(gameObject, x, x);
+                xMaster.SetScale(gameObject, x, x, 1);
                 break;
             default:
                 transform.position = new Vector2(Camera.main.transform.position.x + Random.Range(-5f, 5f), Camera.main.transform.position.y + 3);
@@ -49,7 +49,7 @@ public class leaf : MonoBehaviour {
                 // 방향을 정해주고 그 방향으로 움직인다!
                 xMaster.MoveByAngle(gameObject, angle, Time.deltaTime * speedDefOne * 3);
                 float temp = transform.localScale.x;
-                xMaster.SetScale(gameObject, temp + Time.deltaTime * 1, temp + Time.deltaTime * 1);
+                xMaster.SetScale(gameObject, temp + Time.deltaTime * 1, temp + Time.deltaTime * 1, 1);
                 xMaster.AddAlphaDirect(gameObject, -Time.deltaTime * 0.1f);
                 break;
 
@@ -57,7 +57,7 @@ public class leaf : MonoBehaviour {
                 // 방향을 정해주고 그 방향으로 움직인다!
                 xMaster.MoveByAngle(gameObject, angle, Time.deltaTime * speedDefOne * 3);
                 temp = transform.localScale.x;
-                xMaster.SetScale(gameObject, temp + Time.deltaTime * 1, temp + Time.deltaTime * 1);
+                xMaster.SetScale(gameObject, temp + Time.deltaTime * 1, temp + Time.deltaTime * 1, 1);
                 xMaster.AddAlphaDirect(gameObject, -Time.deltaTime * 0.1f);
                 break;
 

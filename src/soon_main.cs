@@ -31,7 +31,7 @@ public class soon_main : MonoBehaviour
 		xMaster.setPosX(gameObject, Camera.main.gameObject.transform.position.x);
 		xMaster.setPosY(gameObject, Camera.main.gameObject.transform.position.y + 10.0f);
 		xMaster.SetAlphaDirect(fade.gameObject, 0.0f);
-		xMaster.Move(fade.gameObject, 0.0f, -10.0f);
+		xMaster.Move(fade.gameObject, 0.0f, -10.0f, 0.0f);
 		pos_base = Camera.main.transform.position.y;
 		setShowFlip();	//. 초기에는 창을 억지로 연다..
 	}

@@ -208,7 +208,7 @@ public class xData
 	public static void saveDataOnDevice() {
 		string	str = string.Empty;
 		for( int i =0; i<array.Length;i++) {
-			str += array[i].ToString();
+			str += (char)array[i];
 		}
 		PlayerPrefs.SetString("serialData", str);
 	}

@@ -1,0 +1,1 @@
+public enum comment_State {_wait, _in, _out}

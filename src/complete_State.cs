@@ -1,0 +1,1 @@
+public enum complete_State {_wait, _in, _out}

@@ -1,0 +1,1 @@
+public enum config_State {_wait, _in, _out}

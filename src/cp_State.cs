@@ -1,0 +1,1 @@
+public enum cp_State {_wait, _in, _out}

@@ -1,0 +1,1 @@
+public enum easy_State {_wait, _in, _out}

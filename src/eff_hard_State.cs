@@ -1,0 +1,1 @@
+public enum eff_hard_State {_wait, _in, _out}

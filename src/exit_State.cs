@@ -1,0 +1,1 @@
+public enum exit_State {_wait, _in, _out}

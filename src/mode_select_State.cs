@@ -1,0 +1,1 @@
+public enum mode_select_State {_wait, _cls, _adv}

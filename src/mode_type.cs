@@ -1,0 +1,1 @@
+public enum mode_type {mode_main, mode_game}

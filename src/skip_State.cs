@@ -1,0 +1,1 @@
+public enum skip_State {_wait, _in, _out}
