@@ -2,12 +2,15 @@
 // each builder creates the objects that scene's scripts find by name or hold in fields.
 using UnityEngine;
 
-public static class Scenes
+public static partial class Scenes
 {
-	/// <summary>Registers every scene builder and sets the device's language answer (e.g. "ko_KR").</summary>
+	/// <summary>A fresh engine with every scene builder registered and the device's language answer (e.g. "ko_KR").</summary>
 	public static void Setup(string deviceLanguage)
 	{
 		Engine.Reset();
 		AndroidJavaObject.answers["GetSystemLanguage"] = deviceLanguage;
+		RegisterLaunch();
+		RegisterMain();
+		RegisterStage();
 	}
 }
