@@ -10,6 +10,8 @@ namespace UnityEngine
 		public int sortingLayerID { get; set; }
 		public string sortingLayerName { get; set; } = "Default";
 		public int sortingOrder { get; set; }
+		/// <summary>In the main camera's view at the end of the last frame.</summary>
+		public bool visible { get; internal set; }
 	}
 
 	public class SpriteRenderer : Renderer

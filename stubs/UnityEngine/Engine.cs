@@ -1,7 +1,7 @@
 // Stand-in for Unity's player loop. Unity itself is not here: the host (example/ or a test) plays its part
 // through this class: it registers scene builders and assets, sets input, and steps frames.
 // Each frame: mouse messages, Start, FixedUpdate (+ plain rigidbody motion), Update, coroutines, Invoke,
-// LateUpdate, end-of-frame coroutines, then destroys and a pending scene load; a fixed 1/60 s step scaled by Time.timeScale.
+// LateUpdate, end-of-frame coroutines, OnBecameInvisible, then destroys and a pending scene load; a fixed 1/60 s step scaled by Time.timeScale.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -116,6 +116,7 @@ namespace UnityEngine
 			RunInvokes();
 			foreach (Behaviour b in ActiveBehaviours()) if (b.started && Live(b)) Call(b, "LateUpdate", null, false);
 			RunCoroutines(true);
+			CheckVisibility();
 			DestroyPending();
 			LoadPending();
 			Time.EndFrame();
@@ -144,6 +145,29 @@ namespace UnityEngine
 				if (r.useGravity) r.velocity += new Vector3(0, -9.81f, 0) * Time.fixedDeltaTime;
 				g.transform.position += r.velocity * Time.fixedDeltaTime;
 			}
+		}
+
+		/// <summary>Sends OnBecameInvisible when an object with an enabled Renderer leaves the main camera's view
+		/// (its position is the whole of its bounds here: nothing is drawn).</summary>
+		static void CheckVisibility()
+		{
+			Camera cam = Camera.main;
+			if (cam == null) return;
+			foreach (GameObject g in objects.ToArray())
+			{
+				Renderer r = g.GetComponent<Renderer>();
+				if (r == null || !g.live) continue;
+				bool visible = r.enabled && g.activeInHierarchy && InView(cam, g.transform.position);
+				if (r.visible && !visible) xSend(g, "OnBecameInvisible");
+				r.visible = visible;
+			}
+		}
+
+		static bool InView(Camera cam, Vector3 p)
+		{
+			Vector3 c = cam.transform.position;
+			float halfH = cam.orthographicSize, halfW = halfH * Screen.width / Screen.height;
+			return Math.Abs(p.x - c.x) <= halfW && Math.Abs(p.y - c.y) <= halfH;
 		}
 
 		// ---- pointer ----
@@ -176,10 +200,7 @@ namespace UnityEngine
 			if (col == null || !col.enabled) return false;
 			Vector3 p = g.transform.TransformPoint(col is BoxCollider box ? box.center : Vector3.zero);
 			Camera cam = Camera.main;
-			if (cam == null) return true;
-			Vector3 c = cam.transform.position;
-			float halfH = cam.orthographicSize, halfW = halfH * Screen.width / Screen.height;
-			return Math.Abs(p.x - c.x) <= halfW && Math.Abs(p.y - c.y) <= halfH;
+			return cam == null || InView(cam, p);
 		}
 
 		// ---- objects ----
