@@ -24,6 +24,8 @@ public class SplashLogo : MonoBehaviour {
 		mGamma.SetActive(false);
 		mNimble.SetActive(true);
 		xMaster.LoadLanguage();
+		DRARIRAInapp.Instance.Init();
+		xMaster.AdRequest_Interstitial();
 		yield return new WaitForSeconds( mDelay );		
 		Application.LoadLevel("Title");
 	}

@@ -178,7 +178,7 @@ public class xMaster
 
 	public static void ImageOverdraw(string lang)
 	{
-		for(int i = 0; i < 49; i += 1)
+		for(int i = 0; i < 50; i += 1)
 		{
 			texBase[i]           = Resources.Load("img_direct/" + xMaster.imgList[i]) as Texture2D;
 			tex[i]               = Resources.Load(xMaster.LOCALIZE_PATH + lang + "/" + xMaster.imgList[i]) as Texture2D;
