@@ -8,6 +8,7 @@ public class J12_StartStage
 	public void J12_a_reached_stage_fades_out_saves_and_loads_the_stage()
 	{
 		Open("chapter=0 star00=30 main_bird=0 isMyBird0=1");
+		Scenes.RegisterStagePrefab(0, 2);
 		select_character.main_bird = 1;
 		xStage.nRetryCount = 5;
 		xStage.bEasyMode = true;

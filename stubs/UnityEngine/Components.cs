@@ -110,17 +110,19 @@ namespace UnityEngine
 	{
 		/// <summary>Half the view's height in world units; the width follows the screen's aspect.</summary>
 		public float orthographicSize { get; set; } = 3.2f;
+		static Camera cached;
 		public static Camera main
 		{
 			get
 			{
+				if (cached && cached.enabled && cached.go.live && cached.go.activeInHierarchy && cached.go.tag == "MainCamera") return cached;
 				Camera first = null;
 				foreach (GameObject g in Engine.SceneObjects)
 				{
 					if (!g.activeInHierarchy) continue;
 					Camera c = g.GetComponent<Camera>();
 					if (c == null || !c.enabled) continue;
-					if (g.tag == "MainCamera") return c;
+					if (g.tag == "MainCamera") return cached = c;
 					first ??= c;
 				}
 				return first;
