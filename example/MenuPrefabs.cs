@@ -74,6 +74,9 @@ public static partial class Scenes
 			Button<shop_btn_2>(back, "in_ui_shop_btn2", 0, -0.5f);
 			Button<shop_btn_3>(back, "in_ui_shop_btn3", 2, -0.5f);
 			Button<shop_btn_exit>(back, "shop_btn_exit", 3.5f, 2);
+			// the free-coin video: showAdMovie on its own collider, with the prompt it hides
+			showAdMovie movie = Button<showAdMovie>(back, "shop_free_movie", 0, 1.3f);
+			movie.freecoinshow = Sprite(movie.gameObject, "freecoinshow", 0, 0.4f);
 			return s.gameObject;
 		});
 
