@@ -15,6 +15,9 @@ namespace UnityEngine
 		public const float FrameTime = 1.0f / 60.0f;
 		internal static bool buildingAsset;
 		static readonly List<GameObject> objects = new List<GameObject>();
+		static readonly List<Behaviour> behaviours = new List<Behaviour>();
+		static readonly List<Renderer> renderers = new List<Renderer>();
+		static readonly List<Rigidbody> bodies = new List<Rigidbody>();
 		static long nextOrder;
 		static int deferDepth;
 		static readonly List<Component> deferred = new List<Component>();
@@ -38,7 +41,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (GameObject g in objects.ToArray()) Kill(g);
-			objects.Clear(); deferred.Clear(); toDestroy.Clear(); coroutines.Clear(); invokes.Clear();
+			objects.Clear(); behaviours.Clear(); renderers.Clear(); bodies.Clear(); deferred.Clear(); toDestroy.Clear(); coroutines.Clear(); invokes.Clear();
 			scenes.Clear(); assets.Clear(); Errors.Clear(); SceneLoaded = null;
 			pendingLevel = null; pressTarget = heldTarget = null; releasePending = false; fixedAccum = 0; deferDepth = 0;
 			PlayerPrefs.DeleteAll();
@@ -128,20 +131,25 @@ namespace UnityEngine
 		static List<Behaviour> ActiveBehaviours()
 		{
 			var list = new List<Behaviour>();
-			foreach (GameObject g in objects.ToArray())
-				if (g.live && g.activeInHierarchy)
-					foreach (Component c in g.components.ToArray())
-						if (c is Behaviour b && b.enabled && b.awoken && !b.destroyed) list.Add(b);
+			foreach (Behaviour b in behaviours)
+				if (b.enabled && b.awoken && !b.destroyed && b.go.live && b.go.activeInHierarchy) list.Add(b);
 			return list;
+		}
+
+		/// <summary>Keeps the scene's behaviours, renderers and bodies in lists, so a frame need not search every object.</summary>
+		internal static void Track(Component c)
+		{
+			if (c is Behaviour b) behaviours.Add(b);
+			else if (c is Renderer r) renderers.Add(r);
+			else if (c is Rigidbody body) bodies.Add(body);
 		}
 
 		static void MoveBodies()
 		{
-			foreach (GameObject g in objects.ToArray())
+			foreach (Rigidbody r in bodies.ToArray())
 			{
-				if (!g.live || !g.activeInHierarchy) continue;
-				Rigidbody r = g.GetComponent<Rigidbody>();
-				if (r == null || r.isKinematic) continue;
+				GameObject g = r.go;
+				if (r.destroyed || !g.live || !g.activeInHierarchy || r.isKinematic) continue;
 				if (r.useGravity) r.velocity += new Vector3(0, -9.81f, 0) * Time.fixedDeltaTime;
 				g.transform.position += r.velocity * Time.fixedDeltaTime;
 			}
@@ -153,10 +161,10 @@ namespace UnityEngine
 		{
 			Camera cam = Camera.main;
 			if (cam == null) return;
-			foreach (GameObject g in objects.ToArray())
+			foreach (Renderer r in renderers.ToArray())
 			{
-				Renderer r = g.GetComponent<Renderer>();
-				if (r == null || !g.live) continue;
+				GameObject g = r.go;
+				if (r.destroyed || !g.live || g.GetComponent<Renderer>() != r) continue;
 				bool visible = r.enabled && g.activeInHierarchy && InView(cam, g.transform.position);
 				if (r.visible && !visible) xSend(g, "OnBecameInvisible");
 				r.visible = visible;
@@ -313,6 +321,9 @@ namespace UnityEngine
 			}
 			c.destroyed = true;
 			if (!(c is Transform)) c.go.components.Remove(c);
+			if (c is Behaviour cb) behaviours.Remove(cb);
+			else if (c is Renderer cr) renderers.Remove(cr);
+			else if (c is Rigidbody body) bodies.Remove(body);
 		}
 
 		static void LoadPending()

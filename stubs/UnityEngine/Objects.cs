@@ -73,6 +73,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance(t, true);
 			c.go = this;
 			components.Add(c);
+			if (!isAsset) Engine.Track(c);
 			if (live && activeInHierarchy) Engine.Awaken(c);
 			return c;
 		}
