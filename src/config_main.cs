@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class config_main : MonoBehaviour {
 
-	AndroidJavaClass m_kEvvoniaUnity;
+	AndroidJavaClass m_kEvvoniaUnity = new AndroidJavaClass("com.dramerio.unity.EvvoniaUnity");
 
 	public GameObject fade;
 	public GameObject back;
