@@ -12,6 +12,7 @@ public static partial class Scenes
 	{
 		Engine.RegisterScene("Main", BuildMain);
 		RegisterMenuPrefabs();
+		RegisterConfigPrefabs();
 	}
 
 	/// <summary>Builds the menu's scene objects (call inside a scene load or Engine.Build).</summary>
