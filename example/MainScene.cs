@@ -13,6 +13,7 @@ public static partial class Scenes
 		Engine.RegisterScene("Main", BuildMain);
 		RegisterMenuPrefabs();
 		RegisterCharShopPrefabs();
+		RegisterConfigPrefabs();
 	}
 
 	/// <summary>Builds the menu's scene objects (call inside a scene load or Engine.Build).</summary>
