@@ -22,8 +22,8 @@ public static partial class Scenes
 		cam.transform.position = new Vector3(0, 0, -10);
 		cam.AddComponent<Camera>();
 
-		// kept across scenes once made (its Awake calls DontDestroyOnLoad)
-		if (xMusic.me == null) Obj(null, "xMusic", 0, 0).AddComponent<AudioSource>().gameObject.AddComponent<xMusic>();
+		// kept across scenes once made (its Awake calls DontDestroyOnLoad), with every clip as the stage uses them
+		if (xMusic.me == null) BuildMusicPlayer();
 
 		mode_main main = Obj(null, "mode_main", 0, 0).AddComponent<mode_main>();
 		main.s_button = new AudioClip(); main.s_item_coin = new AudioClip(); main.s_coin_buy = new AudioClip();

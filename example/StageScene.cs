@@ -17,6 +17,7 @@ public static partial class Scenes
 	{
 		Engine.RegisterScene("Stage", BuildStage);
 		RegisterStageAssets();
+		RegisterEndless();
 	}
 
 	/// <summary>Optional: another example file may add more of the stage scene's objects here (e.g. the result popup).</summary>
