@@ -3,11 +3,10 @@ using UnityEngine;
 // Extra setup for the menu tests J15, J22, J25, J26 (on top of MenuHost).
 public static class Menu2Host
 {
-	/// <summary>MenuHost.Open, with the statics it leaves (character shop, exit question, mode panel, perch) reset first.</summary>
+	/// <summary>MenuHost.Open, with the statics it leaves (result, mode panel, perch) reset first.</summary>
 	public static void Open2(string prefs, int played = -1)
 	{
-		shop_char_main.bShow = exit_game.bShow = res_main.isShowing = false;
-		shop_char_main.state = shop_char_State._wait;
+		res_main.isShowing = false;
 		mode_select_main.bClassic = BirdMove.bHome = true;
 		MenuHost.Open(prefs, played);
 	}

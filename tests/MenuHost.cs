@@ -13,7 +13,9 @@ public static class MenuHost
 		xStage.bUnlimitMode = xStage.bEasyMode = false;
 		res_main.nCurClearStageIndex = -1;
 		unlock_main.bShow = complete_main.bShow = easy_main.bShow = shop_main.bShow = skip_main.bShow = comment_main.bShow = soon_main.bShow = false;
+		config_main.bShow = shop_char_main.bShow = exit_game.bShow = false;
 		unlock_main.state = unlock_State._wait; complete_main.state = complete_State._wait; easy_main.state = easy_State._wait; shop_main.state = shop_State._wait;
+		config_main.state = config_State._wait; shop_char_main.state = shop_char_State._wait; exit_game.state = exit_State._wait; skip_main.state = skip_State._wait;
 		unlock_main.counter = complete_main.counter = easy_main.counter = shop_main.counter = comment_main.counter = soon_main.counter = 0;
 		mode_select_main.state = mode_select_State._wait;
 		config_main.bEffect = true;
