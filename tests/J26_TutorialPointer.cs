@@ -2,6 +2,7 @@ using UnityEngine;
 using Xunit;
 using static MenuHost;
 using static Menu2Host;
+using static StageHost;
 
 public class J26_TutorialPointer
 {
@@ -22,12 +23,12 @@ public class J26_TutorialPointer
 		Open2("chapter=0 star00=30");
 		Assert.Equal("btn_stage2", P().transform.parent.name);
 		Assert.Equal(Pos("btn_stage2"), P().transform.position);
-		DeathOnlyStage();
+		Scenes.RegisterStagePrefab(0, 2, r => Scenes.AddBarrier(r, "barr", "Untagged", 0, 0));
 		Click("btn_stage2", 1.5f);
 		Assert.Equal("Stage", Application.loadedLevelName);
 		Assert.Null(P());
-		BirdMove.bHome = false;	// the bird had left its perch
-		dead_main.setShow();
+		Fly(30);
+		Touch(G("barr"));
 		Engine.RunSeconds(2.5f);
 		Vector3 retry = Pos("in_ui_die_btn_retry");
 		Assert.Equal(retry.x + 1.5f, P().transform.position.x, 3);

@@ -17,22 +17,4 @@ public static class Menu2Host
 		Engine.KeyDown(KeyCode.Escape);
 		Engine.RunSeconds(1.2f);
 	}
-
-	/// <summary>"Stage" reduced to what a death shows in chapter 0: the dead popup (dead_main) and its backTrans shade.</summary>
-	public static void DeathOnlyStage()
-	{
-		Engine.Prefab("_prefabs/_eff/backTrans", () => Scenes.Sprite(null, "backTrans", 0, 0).AddComponent<backTrans>().gameObject);
-		Engine.RegisterScene("Stage", () =>
-		{
-			GameObject cam = Scenes.Obj(null, "Main Camera", 0, 0);
-			cam.tag = "MainCamera";
-			cam.AddComponent<Camera>();
-			dead_main d = Scenes.Obj(null, "UI_die", 0, 10).AddComponent<dead_main>();
-			d.btn_restart = Scenes.Sprite(d.gameObject, "in_ui_die_btn_restart", -1.5f, 0);
-			d.btn_retry = Scenes.Sprite(d.gameObject, "in_ui_die_btn_retry", 1.5f, 0);
-			d.btn_yes = Scenes.Sprite(d.gameObject, "yes", -1, -1);
-			d.btn_no = Scenes.Sprite(d.gameObject, "no", 1, -1);
-			d.title = Scenes.Sprite(d.gameObject, "title", 0, 1);
-		});
-	}
 }
