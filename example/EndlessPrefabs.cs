@@ -1,7 +1,7 @@
 // The endless run's prefabs: "_stages/stage_unlimit" (camera with the endless score bar "UI_score", the bird,
 // "_StageManager", ground pieces that rewind ahead, unlimit_controller with every pool it draws from), the
 // chapter backgrounds xStage loads for it ("_prefabs/_ui/background<c>"), the result popup
-// ("_prefabs/_ui/Unlimit_popup_res") and the sign-in indicator ("ost_res/IndicatorBG"). Art is blank.
+// ("_prefabs/_ui/Unlimit_popup_res"). Art is blank.
 // Pool objects wait inactive; each is recycled when it falls behind the camera, through unlimit_object's own
 // OnBecameInvisible (a renderer on the pool object) or an onInvisibleListener on its main part.
 using System;
@@ -25,7 +25,6 @@ public static partial class Scenes
 				return g.gameObject;
 			});
 		}
-		if (Resources.Load("ost_res/IndicatorBG") == null) Engine.Prefab("ost_res/IndicatorBG", () => Spr("IndicatorBG", null, 0, 0));
 		Engine.Prefab("_prefabs/_ui/Unlimit_popup_res", BuildEndlessResult);
 
 		AssetPrefab("unlimit_ball", () =>

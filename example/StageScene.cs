@@ -288,16 +288,6 @@ public static partial class Scenes
 				lib.clipNames.AddRange(BirdClips);
 				Engine.RegisterAsset("_prefabs/_ani/" + a, lib);
 			}
-		if (Resources.Load("_prefabs/_ui_score/source/xNumSet1") == null)
-			Engine.Prefab("_prefabs/_ui_score/source/xNumSet1", () =>
-			{
-				GameObject g = new GameObject("xNumSet1");
-				xScoreSet set = g.AddComponent<xScoreSet>();
-				set.num = new GameObject[10];
-				for (int i = 0; i < 10; i++) set.num[i] = Spr(i.ToString(), g, 0, 0);
-				return g;
-			});
-
 		Engine.Prefab("_prefabs/_ui/UI_pause", () =>
 		{
 			GameObject root = new GameObject("UI_pause");
