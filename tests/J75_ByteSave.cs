@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class J75_ByteSaveTests
+public class J75_ByteSave
 {
 	[Fact]
 	public void J75_meta_bytes_and_chapter_bits_survive_a_save_and_load()
