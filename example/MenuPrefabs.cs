@@ -83,43 +83,23 @@ public static partial class Scenes
 		// skip-stage offer; its buy/confirm button is not in the game's code
 		Engine.Prefab("_prefabs/_ui/UI_skip_stage", () => Popup<skip_main>("UI_skip_stage", out back).gameObject);
 
-		Engine.Prefab("_prefabs/_ui/UI_popup_comment", () =>
-		{
-			comment_main c = Popup<comment_main>("UI_popup_comment", out back);
-			Button<comment_btn_yes>(back, "in_ui_popup_comment_yes", -1.2f, -1);
-			Button<comment_btn_exit>(back, "in_ui_popup_comment_no", 1.2f, -1);
-			return c.gameObject;
-		});
-
-		Engine.Prefab("_prefabs/_ui/UI_popup_soon", () =>
-		{
-			soon_main s = Popup<soon_main>("UI_popup_soon", out back);
-			Button<soon_btn_yes>(back, "in_ui_popup_soon_btn_ok", -1.2f, -1);
-			Button<soon_btn_update>(back, "in_ui_popup_soon_btn_update", 1.2f, -1);
-			return s.gameObject;
-		});
-
+		YesNoPopup<comment_main, comment_btn_yes, comment_btn_exit>("UI_popup_comment", "in_ui_popup_comment_yes", "in_ui_popup_comment_no");
+		YesNoPopup<soon_main, soon_btn_yes, soon_btn_update>("UI_popup_soon", "in_ui_popup_soon_btn_ok", "in_ui_popup_soon_btn_update");
 		// the Facebook popups remove themselves on Awake
-		Engine.Prefab("_prefabs/_ui/UI_popup_fb", () =>
+		YesNoPopup<fb_main, fb_btn_yes, fb_btn_exit>("UI_popup_fb", "in_ui_popup_fb_yes", "in_ui_popup_fb_no");
+		YesNoPopup<fb_feed_main, fb_feed_btn_yes, fb_feed_btn_exit>("UI_popup_fb_feed", "in_ui_popup_fb__feed_btn_OK", "in_ui_popup_fb__feed_btn_later");
+		YesNoPopup<fb_appRequest_main, fb_appRequest_btn_yes, fb_appRequest_btn_exit>("UI_popup_fb_appRequest", "in_ui_popup_fb__appRequest_btn_yes", "in_ui_popup_fb__appRequest_btn_no");
+	}
+
+	/// <summary>A popup prefab "_prefabs/_ui/<name>" with its two buttons side by side on its back.</summary>
+	static void YesNoPopup<P, Y, N>(string name, string yes, string no) where P : MonoBehaviour where Y : Component where N : Component
+	{
+		Engine.Prefab("_prefabs/_ui/" + name, () =>
 		{
-			fb_main f = Popup<fb_main>("UI_popup_fb", out back);
-			Button<fb_btn_yes>(back, "in_ui_popup_fb_yes", -1.2f, -1);
-			Button<fb_btn_exit>(back, "in_ui_popup_fb_no", 1.2f, -1);
-			return f.gameObject;
-		});
-		Engine.Prefab("_prefabs/_ui/UI_popup_fb_feed", () =>
-		{
-			fb_feed_main f = Popup<fb_feed_main>("UI_popup_fb_feed", out back);
-			Button<fb_feed_btn_yes>(back, "in_ui_popup_fb__feed_btn_OK", -1.2f, -1);
-			Button<fb_feed_btn_exit>(back, "in_ui_popup_fb__feed_btn_later", 1.2f, -1);
-			return f.gameObject;
-		});
-		Engine.Prefab("_prefabs/_ui/UI_popup_fb_appRequest", () =>
-		{
-			fb_appRequest_main f = Popup<fb_appRequest_main>("UI_popup_fb_appRequest", out back);
-			Button<fb_appRequest_btn_yes>(back, "in_ui_popup_fb__appRequest_btn_yes", -1.2f, -1);
-			Button<fb_appRequest_btn_exit>(back, "in_ui_popup_fb__appRequest_btn_no", 1.2f, -1);
-			return f.gameObject;
+			P popup = Popup<P>(name, out GameObject back);
+			Button<Y>(back, yes, -1.2f, -1);
+			Button<N>(back, no, 1.2f, -1);
+			return popup.gameObject;
 		});
 	}
 }
