@@ -48,7 +48,7 @@ public static partial class Scenes
 		sel.sel_lever1 = Sprite(sel.gameObject, "sel_lever1", -0.6f, 2);
 		sel.sel_lever2 = Sprite(sel.gameObject, "sel_lever2", 0, 2);
 		sel.sel_lever3 = Sprite(sel.gameObject, "sel_lever3", 0.6f, 2);
-		sel.sel_mode_btn = Sprite(sel.gameObject, "sel_mode_btn", 0, 2);
+		sel.sel_mode_btn = Button<sel_mode_btn>(sel.gameObject, "sel_mode_btn", 0, 2).gameObject;
 		sel.set_stage = Obj(sel.gameObject, "set_stage", 0, -2);
 		sel.set_stage_prev = Obj(sel.gameObject, "set_stage_prev", -5, 0);
 		sel.set_stage_next = Obj(sel.gameObject, "set_stage_next", 5, 0);

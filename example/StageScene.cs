@@ -17,6 +17,8 @@ public static partial class Scenes
 	{
 		Engine.RegisterScene("Stage", BuildStage);
 		RegisterStageAssets();
+		for (int c = 0; c <= xStage.CHAPTER_MAX; c++)
+			for (int s = 1; s <= xStage.STAGE_COUNT_IN_CHAPTER[c]; s++) RegisterStagePrefab(c, s);
 		RegisterEndless();
 	}
 
@@ -148,7 +150,8 @@ public static partial class Scenes
 	/// (Bird, BirdMove, tk2d animator and sprite, BoxCollider, kinematic Rigidbody, layer Player) perched at (-5,0),
 	/// 5 left of the camera as MoveCamera keeps it;
 	/// "_StageManager" (StageManager, trigger) at x = length; "stopper" at (length - 5, 0). content adds the stage's own
-	/// objects to the root (see AddItem, AddCoin, AddCheckPoint, AddBarrier, AddHillBreaker). Call after Setup.</summary>
+	/// objects to the root (see AddItem, AddCoin, AddCheckPoint, AddBarrier, AddHillBreaker). Setup registers every
+	/// numbered stage without content; a call after Setup registers one again with its own.</summary>
 	public static GameObject RegisterStagePrefab(int chapter, int stage, Action<GameObject> content = null, float length = 60)
 	{
 		return Engine.Prefab("_stages/stage_" + chapter + "_" + stage, () =>

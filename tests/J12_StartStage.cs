@@ -8,7 +8,6 @@ public class J12_StartStage
 	public void J12_a_reached_stage_fades_out_saves_and_loads_the_stage()
 	{
 		Open("chapter=0 star00=30 main_bird=0 isMyBird0=1");
-		Scenes.RegisterStagePrefab(0, 2);
 		select_character.main_bird = 1;
 		xStage.nRetryCount = 5;
 		xStage.bEasyMode = true;
@@ -22,6 +21,7 @@ public class J12_StartStage
 		Assert.False(xStage.bEasyMode);
 		Engine.RunSeconds(1);
 		Assert.Equal("Stage", Application.loadedLevelName);
+		Assert.NotNull(Bird.me);	// the example's own stage_0_2
 		Assert.Equal(0, PlayerPrefs.GetInt("chapter", -1));
 		Assert.Equal(2, PlayerPrefs.GetInt("stage"));
 		Assert.Equal(2, mode_main.nCurrentPlayedStageIndex);

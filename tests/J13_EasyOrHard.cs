@@ -29,7 +29,6 @@ public class J13_EasyOrHard
 		Assert.Equal(0, PlayerPrefs.GetInt("coin"));
 
 		Open("chapter=1 star01=3330 coin=1");
-		Scenes.RegisterStagePrefab(1, 4);
 		Click("btn_stage4");
 		Click("easy_btn_easy");
 		Assert.Equal("Stage", Application.loadedLevelName);

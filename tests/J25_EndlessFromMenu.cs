@@ -6,20 +6,22 @@ using static Menu2Host;
 public class J25_EndlessFromMenu
 {
 	[Fact]
-	public void J25_the_endless_panel_shows_on_return_and_its_start_loads_the_run_with_the_menus_bird()
+	public void J25_the_mode_switch_turns_to_the_endless_panel_whose_start_loads_the_run_with_the_menus_bird()
 	{
 		Open2("chapter=2 isMyBird0=1 main_bird=0");
 		Assert.False(Hit("set_unlimit_start"));	// classic: the endless panel waits off screen
 		Assert.True(Hit("btn_stage1"));
 
-		// back from an endless run: the menu turns to the endless panel
-		xStage.bUnlimitMode = true;
-		Application.LoadLevel("Main");
-		Engine.RunSeconds(2);
+		Click("sel_mode_btn");
 		Assert.False(mode_select_main.bClassic);
 		Assert.True(Hit("set_unlimit_start"));
 		Assert.True(Hit("set_unlimit_rank"));
 		Assert.False(Hit("btn_stage1"));
+		Click("sel_mode_btn");	// and back to the stage row
+		Assert.True(mode_select_main.bClassic);
+		Assert.False(Hit("set_unlimit_start"));
+		Assert.True(Hit("btn_stage1"));
+		Click("sel_mode_btn");
 
 		xStage.bEasyMode = true;
 		xStage.nRetryCount = 3;
@@ -33,6 +35,12 @@ public class J25_EndlessFromMenu
 		Assert.False(xStage.bEasyMode);
 		Assert.Equal(0, select_character.main_bird);
 		Assert.Equal(0, xStage.nRetryCount);
+
+		// back from the run, the menu shows the endless panel again
+		Application.LoadLevel("Main");
+		Engine.RunSeconds(2);
+		Assert.True(Hit("set_unlimit_start"));
+		Assert.False(Hit("btn_stage1"));
 		Assert.Empty(Engine.Errors);
 	}
 }

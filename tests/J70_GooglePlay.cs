@@ -10,7 +10,6 @@ public class J70_GooglePlay : SettingsTest
 	public void J70_coin_changes_count_and_save_to_the_cloud_once_signed_in()
 	{
 		OpenMenu("chapter=1 star01=3330 coin=0 ach_CoinCount=40", false);
-		Scenes.RegisterStagePrefab(1, 4);
 		Click("btn_stage4");
 		Click("easy_btn_easy");	// no coin: the shop
 		Click("in_ui_shop_btn1");	// a video: +5 coins, counted, but signed out: no cloud save
