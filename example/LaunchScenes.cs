@@ -10,6 +10,8 @@ public static partial class Scenes
 		{
 			new GameObject("EvvoniaManager").AddComponent<EvvoniaManager>();
 			new GameObject("SplashEvvonia").AddComponent<SplashEvvonia>();
+			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+			new GameObject("IconFarmvill").AddComponent<BoxCollider>().gameObject.AddComponent<IconFarmvill>();	// a tap logs in to Evvonia
 		});
 		Engine.RegisterScene("Logo", () =>
 		{

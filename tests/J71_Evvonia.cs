@@ -8,14 +8,7 @@ public class J71_Evvonia
 	{
 		Scenes.Setup("ko_KR");
 		Engine.LoadLevelNow("EvvoniaLogo");
-		GameObject icon = null;
-		Engine.Build(() =>
-		{
-			new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-			icon = new GameObject("IconFarmvill");
-			icon.AddComponent<BoxCollider>();
-			icon.AddComponent<IconFarmvill>();
-		});
+		GameObject icon = GameObject.Find("IconFarmvill");
 		Engine.Press(icon);   // slides off the icon before the release: no login
 		Engine.Step();
 		icon.transform.position = new Vector3(-999, 0, 0);

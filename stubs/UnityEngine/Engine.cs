@@ -1,7 +1,8 @@
 // Stand-in for Unity's player loop. Unity itself is not here: the host (example/ or a test) plays its part
 // through this class: it registers scene builders and assets, sets input, and steps frames.
 // Each frame: mouse messages, Start, FixedUpdate (+ plain rigidbody motion), Update, coroutines, Invoke,
-// LateUpdate, end-of-frame coroutines, OnBecameInvisible, then destroys and a pending scene load; a fixed 1/60 s step scaled by Time.timeScale.
+// LateUpdate, end-of-frame coroutines, OnBecameInvisible, then destroys and a pending scene load (after the first frame,
+// OnApplicationPause(false) and OnApplicationFocus(true)); a fixed 1/60 s step scaled by Time.timeScale.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,7 +31,7 @@ namespace UnityEngine
 		internal static string pendingLevel;
 		static float fixedAccum;
 		static GameObject pressTarget, heldTarget;
-		static bool releasePending;
+		static bool releasePending, focused;
 
 		/// <summary>Errors the game's scripts threw; Unity logs them and goes on, and so does this loop.</summary>
 		public static readonly List<Exception> Errors = new List<Exception>();
@@ -43,7 +44,7 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToArray()) Kill(g);
 			objects.Clear(); behaviours.Clear(); renderers.Clear(); bodies.Clear(); deferred.Clear(); toDestroy.Clear(); coroutines.Clear(); invokes.Clear();
 			scenes.Clear(); assets.Clear(); Errors.Clear(); SceneLoaded = null;
-			pendingLevel = null; pressTarget = heldTarget = null; releasePending = false; fixedAccum = 0; deferDepth = 0;
+			pendingLevel = null; pressTarget = heldTarget = null; releasePending = focused = false; fixedAccum = 0; deferDepth = 0;
 			PlayerPrefs.DeleteAll();
 			Time.Reset(); Input.Reset(); Application.Reset(); Screen.Reset();
 			AndroidJavaObject.Reset(); Handheld.Reset(); Random.rng = new System.Random(1);
@@ -85,6 +86,14 @@ namespace UnityEngine
 		public static void Tap() { MouseDown(); Step(); MouseUp(); Step(); }
 		public static void Trigger(GameObject target, Collider other) { target.SendMessage("OnTriggerEnter", other, SendMessageOptions.DontRequireReceiver); }
 
+		/// <summary>The app goes to the background (false) or comes back (true): every script gets OnApplicationPause(!focus)
+		/// and OnApplicationFocus(focus), as the phone sends them (and once, with true, after the first frame).</summary>
+		public static void Focus(bool focus)
+		{
+			foreach (Behaviour b in ActiveBehaviours())
+				if (Live(b)) { Call(b, "OnApplicationPause", !focus, true); Call(b, "OnApplicationFocus", focus, true); }
+		}
+
 		// ---- stepping ----
 		public static void Step(int frames)
 		{
@@ -122,6 +131,7 @@ namespace UnityEngine
 			CheckVisibility();
 			DestroyPending();
 			LoadPending();
+			if (!focused) { focused = true; Focus(true); }
 			Time.EndFrame();
 			Input.EndFrame();
 		}
