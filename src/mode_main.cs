@@ -34,6 +34,7 @@ public class mode_main : MonoBehaviour {
 
    		//코인
 		xStage.coin=xStage.getCoin();//현재 코인 갯수를 가지고온다.
+		xStage.tempCoinList.Clear();
 
 		//현재 챕터 갯수 챕터0 이상 해금여부		
 		xStage.cur_chapter=xStage.GetMaxRecordChapter();

@@ -11,6 +11,7 @@ public class xBGM
 		if( bgm == null)
 			return;
 
+		bgm.volume = config_main.getVolumeMusic();
 		if( bgm.isPlaying == false)
 			bgm.Play();
 	}

@@ -31,6 +31,8 @@ public class xMusic : MonoBehaviour
 	{
 		if(xMusic.me == null){
 			xMusic.me = this;
+			config_main.bEffect = config_main.isEffectOn();
+			xMusic.vol_effect = config_main.getVolumeEffect();
 		}
 		DontDestroyOnLoad(gameObject);
 	}

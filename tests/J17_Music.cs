@@ -42,4 +42,16 @@ public class J17_Music : SettingsTest
 		Assert.False(OffShown("config_btn_check_sound"));
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void J17_the_saved_music_volume_plays_from_launch()
+	{
+		StartHost.Launch();
+		PlayerPrefs.SetFloat("volMusic", 0.3f);
+		StartHost.RunTo("Title");
+		Engine.Tap();
+		Assert.True(Audio("bgmMain").isPlaying);
+		Assert.Equal(0.3f, Audio("bgmMain").volume, 3);
+		Assert.Empty(Engine.Errors);
+	}
 }

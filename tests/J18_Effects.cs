@@ -42,4 +42,22 @@ public class J18_Effects : SettingsTest
 		Assert.Equal(played, sfx.oneShotCount);
 		Assert.Empty(Engine.Errors);
 	}
+
+	[Fact]
+	public void J18_the_saved_effect_switch_and_volume_apply_from_launch()
+	{
+		AudioSource LaunchAndPlay(System.Action save)
+		{
+			StartHost.Launch();
+			save();
+			StartHost.RunTo("Title");
+			Engine.Tap();
+			xMusic.PlayEffect(mode_main.me.s_item_coin);
+			return Audio("xMusic");
+		}
+		Assert.Equal(0, LaunchAndPlay(() => PlayerPrefs.SetInt("bEffect", 0)).oneShotCount);	// off: nothing plays
+		AudioSource sfx = LaunchAndPlay(() => PlayerPrefs.SetFloat("volEffect", 0.8f));
+		Assert.Equal((1, 0.8f), (sfx.oneShotCount, sfx.lastOneShotScale));
+		Assert.Empty(Engine.Errors);
+	}
 }

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Xunit;
 using static StageHost;
+using static Stage2Host;
 
 public class J31_Coins
 {
@@ -59,6 +60,30 @@ public class J31_Coins
 		Assert.Empty(xStage.tempCoinList);
 		Assert.Equal(100f, GameObject.Find("coin1").transform.position.y);
 		Assert.Equal(0f, GameObject.Find("coin3").transform.position.y);
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void J31_a_coin_pending_when_the_stage_is_left_is_not_taken_off_later()
+	{
+		Setup(0, 1, r =>
+		{
+			Scenes.AddCoin(r, 1, -4, 0);
+			Scenes.AddCheckPoint(r, 1, 0, -1.5f);
+		});
+		PlayerPrefs.SetInt("coin", 2);
+		ViaMenu();
+		Touch(G("coin1"));	// pending, then the stage is left
+		Tap("in_ui_stop_btn", 1);
+		Tap("stop_btn_yes", 1);
+		Assert.Equal("Main", Application.loadedLevelName);
+
+		MenuHost.Click("btn_stage1", 2);
+		Engine.Tap();
+		FlyTo(0);
+		Touch(G("cp_collider1"));
+		Tap("in_ui_cp_btn_unlock");	// exactly 2 coins: bought, not the shop
+		Assert.Equal((1, 0, false), (PlayerPrefs.GetInt("cp00011"), xStage.getCoin(), shop_main.bShow));
 		Assert.Empty(Engine.Errors);
 	}
 }
