@@ -79,7 +79,7 @@ public class Barr_cannon : MonoBehaviour {
 		
 		_interval = min_interval * interval_depth;
 		
-		yield return new WaitForSeconds(min_interval);
+		yield return new WaitForSeconds(_interval);
 		
 		// 실제 발사 모드
 		int index = Random.Range(0, balls.Length);

@@ -91,7 +91,7 @@ public class Barr_lever : MonoBehaviour {
 			}
 
 			if (!bLeverStop) {
-				counter += Time.deltaTime * step * 2;
+				counter += Time.deltaTime * (step + 1) * 2;
 				
 				if (counter < 2) {
 					xMaster.SetAngle(lever.gameObject, 0, 0, base_angle + angle - angle * 0.05f * xMath.RangePerDef(1, counter));
@@ -103,9 +103,13 @@ public class Barr_lever : MonoBehaviour {
 						
 						counter = 0;
 					} else {
-						bLeverStop = false;
+						bLeverStop = true;
 					}
 				}
+			}
+			
+			if (bLeverStop && lever_temp_time >= lever_base_time) {
+				break;
 			}
 			
 			yield return null;

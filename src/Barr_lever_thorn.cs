@@ -54,7 +54,7 @@ public class Barr_lever_thorn : MonoBehaviour {
 			angle_count += move_tick;
 			
 			if (angle_count < (angle > 0 ? angle : -angle)) {
-				xMaster.Rotate(set.gameObject, 0, 0, -move_tick, Space.Self);
+				xMaster.Rotate(set.gameObject, 0, 0, angle > 0 ? move_tick : -move_tick, Space.Self);
 			} else {
 				xMaster.SetAngle(set.gameObject, 0, 0, angle);
 				break;

@@ -29,7 +29,7 @@ public class Barr_stone : MonoBehaviour {
 		movePos = new Vector3[move.Length];
 		def_pos = transform.localPosition;
 		for (int i=0; i<move.Length; i++) {
-			move[i] = move[i] * move_size;
+			if(i==0 || !bLaunch) move[i] = move[i] * move_size;	// moves kept from an earlier launch are scaled already
 			if(i==0){
 				movePos[i] = def_pos + move[i];
 			}else{

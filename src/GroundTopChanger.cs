@@ -13,6 +13,7 @@ public class GroundTopChanger : MonoBehaviour {
 			return;
 			
 		background bg = GameObject.Find("background").GetComponent<background>();
+		bg.ground_top = NewGroundTop;
 		
 		Destroy(this.gameObject);
 	}

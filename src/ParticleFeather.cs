@@ -1,5 +1,5 @@
 /*
- * Spawns maxCount feather1 copies at the player bird's position, offset by 0.5 right and 0.9 down.
+ * Spawns maxCount feather1 copies 0.2 above the player bird's position, offset by 0.5 right and 0.9 down.
  */
 using UnityEngine;
 
@@ -12,12 +12,11 @@ public class ParticleFeather : MonoBehaviour
 	void Start()
 	{
 		Transform tempTransform = GameObject.Find("BirdPlayer").transform;
-		// Translate acts on the bird's own transform, so the player itself is shifted 0.2 up.
-		tempTransform.Translate(new Vector3(0, 0.2f, 0), Space.World);
+		Vector3 featherPos = tempTransform.position + new Vector3(0, 0.2f, 0);
 		for(int i=0;i<maxCount;i++)
 		{
 			temp = Instantiate(feather1) as GameObject;
-			temp.transform.position = tempTransform.position;
+			temp.transform.position = featherPos;
 			temp.transform.Translate(new Vector3(0.5f, -0.9f, 0), Space.World);
 		}
 	}

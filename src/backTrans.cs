@@ -19,7 +19,7 @@ public class backTrans : MonoBehaviour {
 	}
 	
 	IEnumerator StartC () {
-		target = GameObject.Find("backTrans(Clone)");
+		target = gameObject;
 
 		while(true){
 

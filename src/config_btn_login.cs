@@ -13,11 +13,10 @@ public class config_btn_login : xUIButton {
 	void onClick(){
 		config_main.bShow = false;
 		if(config_main.isLogin()){
-			config_main.setLogin(false);
-			
 			DRARIRAGoogle.Instance.SignOut();
 
 			PlayerPrefs.DeleteAll();
+			config_main.setLogin(false);
 		}
 		xBGM.setStop(mode_type.mode_main);
 		xMusic.me.PlaySound(mode_main.me.s_button);

@@ -32,6 +32,9 @@ public class mode_main : MonoBehaviour {
 
 		StartCoroutine(waitModeChange());
 
+		//게임을 시작할때 세이브 데이터를 날림
+		if(DeleteSaveDataOnStart) PlayerPrefs.DeleteAll();
+
    		//코인
 		xStage.coin=xStage.getCoin();//현재 코인 갯수를 가지고온다.
 		xStage.tempCoinList.Clear();
@@ -39,9 +42,6 @@ public class mode_main : MonoBehaviour {
 		//현재 챕터 갯수 챕터0 이상 해금여부		
 		xStage.cur_chapter=xStage.GetMaxRecordChapter();
 		xStage.cur_stage=xStage.getMaxStage();
-
-		//게임을 시작할때 세이브 데이터를 날림
-		if(DeleteSaveDataOnStart) PlayerPrefs.DeleteAll();
 
 		//사운드 플레이
 		xBGM.setPlay(mode_type.mode_main);

@@ -53,7 +53,7 @@ public class res_main : MonoBehaviour
 		{
 			int nCheckStageBestStar = xStage.getStageStar(xStage.cur_chapter, i);
 			
-			if(nCheckStageBestStar <= 0)
+			if(nCheckStageBestStar <= 0 && i != xStage.cur_stage)	// the stage being cleared counts
 			{
 				bAllSingularClear = false;
 				break;

@@ -58,7 +58,9 @@ public class shop_ad : MonoBehaviour {
 			counter+=4*(Time.deltaTime + Time.smoothDeltaTime);
 			if(counter < 1){
 				size = xMath.RangePerDef(2, counter);
+				xMaster.SetScale(gameObject,size,size,1);
 			}else{
+				xMaster.SetScale(gameObject,0,0,1);
 				state = shop_ad_State._wait;
 				bShow = false;
 				counter = 0;

@@ -1,6 +1,6 @@
 /*
- * Shows the free-coin prompt on load; a click plays a ready ad, adds five coins and hides the
- * prompt.
+ * Shows the free-coin prompt on load; a click plays a ready ad, adds five coins once it is watched
+ * to the end and hides the prompt.
  */
 using UnityEngine;
 using UnityEngine.Advertisements;
@@ -15,8 +15,13 @@ public class showAdMovie : MonoBehaviour {
 	{
 		// With no ad ready the click does nothing, so the prompt stays visible.
 		if (Advertisement.isReady ()) {
-			Advertisement.Show ("rewardedVideoZone");
-			xStage.addCoin (5);
+			Advertisement.Show ("rewardedVideoZone", new ShowOptions {
+				resultCallback = result => {
+					if (result == ShowResult.Finished) {
+						xStage.addCoin (5);
+					}
+				}
+			});
 			freecoinshow.SetActive (false);
 		}
 	}

@@ -32,6 +32,8 @@ public class stop_btn : xUIButton
     void Start ()
     {
 		bResult = false;
+		bShow = true;
+		state = stop_btn_State._wait;
 		
 		if(xStage.bUnlimitMode)
 		{

@@ -949,7 +949,7 @@ public class unlimit_controller : MonoBehaviour
 					
 					patternCount ++;
 					
-					pIndex = Random.Range( 0, 37 );
+					pIndex = Random.Range( 0, 32 );
 					switch( pIndex + 1 )
 					{
 						case 1:

@@ -42,6 +42,7 @@ public class xEffect_bird_bolt : xEffect
 		} else {
 			Destroy(bolt.gameObject);
 			makeBolt(0);
+			count = 0;
 		}
 	}
 }

@@ -256,7 +256,7 @@ public class xMaster
 		else if(lang.IndexOf("ZH_") == 0){
 			xMaster.strLang = "en_usd";
 			lang = DRARIRANativeUtil.GetSystemCountry();
-			if(lang.IndexOf("CHN") != 0){
+			if(lang.IndexOf("CHN") == 0){
 			  xMaster.strLang = "cn";
 			}
 		}
@@ -515,7 +515,7 @@ public class xMaster
 		if(obj == null)
 			return;
 		
-		obj.transform.Rotate(new Vector3(x, y, z), Space.Self);
+		obj.transform.Rotate(new Vector3(x, y, z), space);
 	}
 	public static void RotateAround(GameObject obj, float x, float y, float z, float angle)
 	{
@@ -534,7 +534,7 @@ public class xMaster
 			return;
 		
 		GameObject go = obj as GameObject;
-		go.transform.Rotate(new Vector3(go.transform.eulerAngles.x, go.transform.eulerAngles.y, go.transform.eulerAngles.z), Space.World);
+		go.transform.rotation = Quaternion.identity;
 	}
 	
 	// Object -----------------------------------------------------

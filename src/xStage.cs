@@ -467,14 +467,15 @@ public class xStage : MonoBehaviour
     /// <summary>
     /// Moves to the next stage while cur_stage is below the chapter's stage count. After the last
     /// stage it moves to the next chapter, or after CHAPTER_MAX goes to the title with chapter 1
-    /// stage 1. For example, chapter 2 stage 8 becomes chapter 3 stage 1. Only the static fields
-    /// change; Start reads "chapter" and "stage" from PlayerPrefs.
+    /// stage 1. For example, chapter 2 stage 8 becomes chapter 3 stage 1. A new stage is saved under
+    /// "chapter" and "stage", which Start reads after the reload.
     /// </summary>
     public static void SetStageClear()
     {
         if (STAGE_COUNT_IN_CHAPTER[cur_chapter] > cur_stage)
         {
             cur_stage++;
+            PlayerPrefs.SetInt("stage", cur_stage);
             Application.LoadLevel("Stage");
         }
         else
@@ -489,6 +490,8 @@ public class xStage : MonoBehaviour
             {
                 cur_chapter++;
                 cur_stage = 1;
+                PlayerPrefs.SetInt("chapter", cur_chapter);
+                PlayerPrefs.SetInt("stage", cur_stage);
                 Application.LoadLevel("Stage");
             }
         }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity Ads plugin (namespace UnityEngine.Advertisements).
-// There is no ad server: an ad is always ready and a shown video always finishes.
+// There is no ad server: an ad is always ready and a shown video finishes, unless a test has set
+// NextResult for the next one (Skipped or Failed).
 using System;
 
 namespace UnityEngine.Advertisements
@@ -24,6 +25,9 @@ namespace UnityEngine.Advertisements
 		// The zone of the last video shown.
 		public static string LastZoneId { get; private set; }
 
+		// How the next video shown ends; back to Finished once it is shown.
+		public static ShowResult NextResult = ShowResult.Finished;
+
 		public static bool isReady()
 		{
 			return true;
@@ -38,9 +42,11 @@ namespace UnityEngine.Advertisements
 		{
 			ShowCount++;
 			LastZoneId = zoneId;
+			ShowResult result = NextResult;
+			NextResult = ShowResult.Finished;
 			if (options != null && options.resultCallback != null)
 			{
-				options.resultCallback(ShowResult.Finished);
+				options.resultCallback(result);
 			}
 		}
 	}

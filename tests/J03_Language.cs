@@ -12,7 +12,7 @@ public class J03_Language
 		// device language, country (- = none) → language chosen at the logo
 		foreach (string[] c in new[] {
 			"ko_KR - kr", "ja_JP - jp", "th_TH - th", "vi_VN - vi", "de_DE - gm", "ru_RU - ru", "pt_PT PRT po_eur", "pt_BR bra po_usd",
-			"in_ID - in_idr", "id_ID - in_idr", "ms_MY - in_myr", "fr_FR - fr", "zh_CN CHN en_usd", "zh_TW TWN cn", "es_MX MEX sp_usd",
+			"in_ID - in_idr", "id_ID - in_idr", "ms_MY - in_myr", "fr_FR - fr", "zh_CN CHN cn", "zh_TW TWN en_usd", "es_MX MEX sp_usd",
 			"es_ES ESP sp_eur", "ar_SA - ae", "en_US USA en_usd", "en_GB GBR en_eur", "sv_SE SWE en_eur", "nl_NL NLD en_eur",
 			"da_DK DNK en_eur", "fi_FI FIN en_eur", "xx_XX - en_usd" }.Select(s => s.Split(' ')))
 		{

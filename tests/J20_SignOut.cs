@@ -16,6 +16,7 @@ public class J20_SignOut : SettingsTest
 		Assert.False(PlayGamesPlatform.IsAuthenticated);
 		Assert.False(PlayerPrefs.HasKey("coin"));
 		Assert.False(PlayerPrefs.HasKey("chapter"));
+		Assert.Equal(0, PlayerPrefs.GetInt("bLogin", 1));   // signed out stays signed out
 		Assert.False(bgm.isPlaying);
 		Assert.Equal("Title", Application.loadedLevelName);
 		Assert.Null(G(Popup));

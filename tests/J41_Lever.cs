@@ -33,19 +33,24 @@ public class J41_Lever
 		Assert.Equal(120, xMaster.nQuake);
 		Engine.Step(60);
 		Assert.Equal(270, Z(t.set), 2);                // thorns swung -90
-		Assert.InRange(Z(lt.lever), 274, 275);         // lever thrown, 5% back
+		Assert.InRange(Z(lt.lever), 269.9f, 275);      // lever thrown, wobbling up to 5% back
 		Assert.InRange(Z(lt.lever_base), 49, 51);      // base turns for lever_base_time
 		Engine.Trigger(lw.gameObject, Player);
 		Assert.Same(xMusic.me.s_b_rotate_wall, Sound.lastOneShot);
 		Engine.Step(70);
 		Assert.InRange(Z(w.set), 88, 90.5f);             // wall turned a quarter
 		Assert.True(Pos(w.top).y > 2.4f && Pos(w.bot).y < -2.4f);
+		Assert.Equal(270, Z(lt.lever), 2);             // the wobble has settled
 		t.resetData(3, true);                          // endless: lever 3 right, on top
 		Assert.True(IsAt(lt.gameObject, 4, 2.7f) && Z(t.set) == 0);
 		Assert.Equal(135, Z(lt.lever), 3);
-		Engine.Trigger(lt.gameObject, Player); Engine.Step(60);
+		Engine.Step();
+		Assert.Equal(135, Z(lt.lever), 3);             // the first pull no longer holds it
+		Engine.Trigger(lt.gameObject, Player); Engine.Step(10);
+		Assert.InRange(Z(t.set), 10, 30);              // swinging up towards 90, not down
+		Engine.Step(110);
 		Assert.Equal(90, Z(t.set), 2);
-		Assert.InRange(Z(lt.lever), 85, 86);
+		Assert.Equal(90, Z(lt.lever), 2);
 		Assert.Empty(Engine.Errors);
 	}
 }

@@ -48,6 +48,20 @@ public class J46_Stone
 		Engine.RunSeconds(0.5f);
 		Assert.Equal(5f, X(e.gameObject), 1);          // and back
 		Assert.Equal(0f, Y(e.gameObject), 1);
+
+		// A pooled stone with a longer, scaled path drawn twice: the later moves keep their size.
+		Barr_stone p = null;
+		Engine.Build(() =>
+		{
+			p = Go("path", 5).AddComponent<Barr_stone>();
+			p.move = new[] { Vector3.zero, new Vector3(0, 1, 0) };
+			p.move_size = 2;
+		});
+		p.resetData(2, 1, 0, 0);
+		p.resetData(2, 1, 0, 0);
+		Engine.RunSeconds(1);
+		Assert.Equal(7f, X(p.gameObject), 1);
+		Assert.InRange(Y(p.gameObject), 1.9f, 2);     // up 1 × 2, not × 4
 		Assert.Empty(Engine.Errors);
 	}
 }

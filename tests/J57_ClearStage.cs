@@ -70,6 +70,15 @@ public class J57_ClearStage
 		Touch(G("_StageManager"));
 		Engine.RunSeconds(2);
 		Assert.Equal((res_State._wait, false), (res_main.state, res_main.isShowing));
+
+		// The first clear of chapter 1's one unstarred stage completes the chapter.
+		for (int s = 1; s < 8; s++) xStage.setStageStar(1, s, 1);
+		PlayerPrefs.SetInt("chapter", 1);
+		PlayerPrefs.SetInt("stage", 8);
+		Load();
+		Engine.Tap();
+		Clear();
+		Assert.Equal((1, 2), (xStage.getStageStar(1, 8), PlayerPrefs.GetInt("ach_ChapterClear")));
 		Assert.Empty(Engine.Errors);
 	}
 }

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static EffectHost;
@@ -78,14 +79,19 @@ public class J60_Effects
 		foreach (var g in Engine.SceneObjects)
 			if (g.name.StartsWith("boom")) Assert.Equal(0.4f, g.transform.position.magnitude, 3);
 		Engine.Step();
-		Assert.Equal(0.2f, Y(Player), 3);               // the feathers nudge the bird up
+		Assert.Equal(0, Y(Player), 3);                  // the feathers leave the bird where it is
 		Assert.Equal(3, Count("feather"));
 		foreach (var g in Engine.SceneObjects)
 			if (g.name.StartsWith("feather")) Assert.Equal(new Vector3(0.5f, -0.7f, 0), g.transform.position);
 		Engine.RunSeconds(0.25f);
 		Assert.Equal(0, Count("boom"));
 		Assert.False(xb.gameObject.activeSelf);
-		Assert.Equal(1, Count("bolt"));                 // a new bolt each frame from here on
+		xb.gameObject.SetActive(true);                  // shown again: its new stars last
+		Engine.Step();
+		Assert.InRange(Count("boom"), 2, 4);
+		GameObject bolt = Engine.SceneObjects.Single(g => g.name.StartsWith("bolt"));
+		Engine.Step();
+		Assert.True(bolt && bolt.transform.localScale.x < 1);   // the next bolt grows in and lasts
 		Engine.RunSeconds(0.75f);
 		Assert.Equal(new Vector3(0, 2.8f, -10), im.transform.position);
 		Assert.True(im.transform.localScale.x < 1 && A(im) < 1);

@@ -22,13 +22,13 @@ public class J62_EndlessRun
 		// Flying on: each pattern object is drawn from its pool 10 ahead of the camera (out of view), level after
 		// level, an item every 1.5 s; what falls behind the view is hidden and drawn again later.
 		var spawns = new List<(unlimit_object u, int level, float dx, float t)>();
-		var hides = new List<(unlimit_object u, float dx)>();
+		var hides = new List<(unlimit_object u, float dx, bool active)>();
 		var prev = new HashSet<unlimit_object>();
 		Fly(() => spawns.Any(s => s.level == 4), () =>
 		{
 			var now = Drawn.ToHashSet();
 			spawns.AddRange(now.Except(prev).Select(u => (u, Ctl.nLevel, u.transform.position.x - CamX, Time.time)));
-			hides.AddRange(prev.Except(now).Select(u => (u, u.transform.position.x - CamX)));
+			hides.AddRange(prev.Except(now).Select(u => (u, u.transform.position.x - CamX, u.gameObject.activeSelf)));
 			prev = now;
 		});
 		Assert.Equal(new[] { 1, 2, 3, 4 }, spawns.Select(s => s.level).Distinct());
@@ -37,7 +37,7 @@ public class J62_EndlessRun
 		Assert.True(items.Length >= 10);
 		Assert.All(items.Skip(1).Zip(items, (a, b) => a - b), d => Assert.InRange(d, 1.4f, 1.6f));
 		Assert.Contains(spawns.GroupBy(s => s.u), g => g.Count() > 1);
-		Assert.All(hides.Where(h => h.u.name != "item_set"), h => Assert.True(h.dx < -5.68f && !h.u.gameObject.activeSelf));
+		Assert.All(hides.Where(h => h.u.name != "item_set"), h => Assert.True(h.dx < -5.68f && !h.active));
 		Assert.Contains(hides, h => h.u.name == "item_set");
 		Assert.All(Drawn.Where(u => u.name != "item_set"), u => Assert.True(u.transform.position.x - CamX > -5.7f));
 

@@ -25,6 +25,13 @@ public class J67_RewardedVideo
 		Assert.Equal("rewardedVideoZone", Advertisement.LastZoneId);
 		Assert.False(shop_main.bShow);
 		Assert.Null(G("UI_shop(Clone)"));
+
+		// A skipped video gives nothing; the prompt still goes.
+		OpenShop();
+		Advertisement.NextResult = ShowResult.Skipped;
+		Click("shop_free_movie");
+		Assert.Equal(0, PlayerPrefs.GetInt("coin"));
+		Assert.Null(G("freecoinshow"));
 		Assert.Empty(Engine.Errors);
 	}
 }
