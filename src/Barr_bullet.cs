@@ -45,6 +45,10 @@ public class Barr_bullet : MonoBehaviour {
 			xMaster.setPosYw(gameObject, gameObject.transform.position.y + gravity * Time.deltaTime);
 			xMaster.setPosXw(gameObject, gameObject.transform.position.x + 1 * Time.deltaTime);
 			xMaster.SetAngle(gameObject, 0, 0, transform.eulerAngles.z - Time.deltaTime * 500);
+			
+			if(Camera.main.gameObject.transform.position.x - transform.position.x > 6.5f) {
+				Destroy(gameObject);
+			}
 		}
 	}
 	

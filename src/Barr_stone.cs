@@ -88,7 +88,7 @@ public class Barr_stone : MonoBehaviour {
 
 		if(move == null)  return;
 		if (this.bCite) {
-			if(Time.realtimeSinceStartup - prev > xMusic.me.s_b_wave.length){
+			if(Time.realtimeSinceStartup - prev > xMusic.me.s_b_cite.length){
 				xMusic.PlayEffectSensitive(this.gameObject, xMusic.me.s_b_cite);
 				prev = Time.realtimeSinceStartup;
 			}

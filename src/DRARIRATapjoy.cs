@@ -73,7 +73,7 @@ public class DRARIRATapjoy : MonoBehaviour, ITapjoyEvent
 	void OnApplicationPause(bool pause)
 	{
 		// Pause and resume reach the plugin only while shouldTransition is false. ShowFullAd and
-		// ShowOffers set it to true, and Awake is the only place that sets it back.
+		// ShowOffers set it to true, and the resume after the ad sets it back.
 		if (!shouldTransition)
 		{
 			if (pause)
@@ -84,6 +84,10 @@ public class DRARIRATapjoy : MonoBehaviour, ITapjoyEvent
 			{
 				TapjoyPlugin.AppResume ();
 			}
+		}
+		else if (!pause)
+		{
+			shouldTransition = false;
 		}
 	}
 

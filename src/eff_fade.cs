@@ -80,8 +80,8 @@ public class eff_fade : MonoBehaviour {
             } else {
                 xMaster.AddAlpha(this.gameObject,-Time.deltaTime*2f*((Application.loadedLevelName.Equals("Main"))?0.5f:1f));
                 if ( this.gameObject.GetComponent<tk2dSprite>().color.a <= 0 ) {
-                    // The whole overlay is removed by its clone name before the listener is told.
-                    Destroy(GameObject.Find("eff_fade_obj(Clone)"));
+                    // The whole overlay is removed before the listener is told.
+                    Destroy(this.gameObject);
                     if ( CBO != null ) {
                         CBO.SendMessage("onFadeComplete");
                     }

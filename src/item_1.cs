@@ -67,6 +67,7 @@ public class item_1 : MonoBehaviour {
                 // 60프레임 environ에서 calc뽑아놓은것 고대로 가져다 쓴 값임
             } else {
                 isMagneticLauched = false;
+                counter = 0;
             }
         }
     }

@@ -16,6 +16,7 @@ public class item_mover : MonoBehaviour {
 		go.transform.position = src_pos;
 		go.transform.Rotate( new Vector3(0,0,1), -go.transform.rotation.eulerAngles.z + angle);
 		go.transform.Translate( new Vector3(Random.Range(-1.5f,1.5f),Random.Range(-1.5f,1.5f),0), Space.World);
+		Destroy(go);
 		
 		bWait = true;
 		StartCoroutine( DoWait( Random.Range(0,0.3f) ) );

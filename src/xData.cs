@@ -193,7 +193,7 @@ public class xData
 			}
 
 			time_fix = 0;
-			time_fix |= (( 1 & array[0])+( 1 & array[1])<<( 8 +( 1 & array[2]))<<(16 +( 1 & array[3]))<<24);
+			time_fix |= (( 0xFF & array[0])+(( 0xFF & array[1])<< 8)+(( 0xFF & array[2])<<16)+(( 0xFF & array[3])<<24));
 		}
 
 		byte[] back_up_array = array;

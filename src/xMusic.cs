@@ -34,6 +34,9 @@ public class xMusic : MonoBehaviour
 			config_main.bEffect = config_main.isEffectOn();
 			xMusic.vol_effect = config_main.getVolumeEffect();
 		}
+		else {
+			Destroy(gameObject);
+		}
 		DontDestroyOnLoad(gameObject);
 	}
 
