@@ -2,7 +2,7 @@ using UnityEngine;
 
 public abstract class xAction : MonoBehaviour
 {
-	private	A			state;
+	private	xAction_State	state;
 	private	float		count;
 	
 	public abstract	void start();

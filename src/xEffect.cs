@@ -2,6 +2,6 @@ using UnityEngine;
 
 public abstract class xEffect : MonoBehaviour
 {
-	protected E 	state = E.NONE;
+	protected xEffect_State	state = xEffect_State.NONE;
 	protected float	count = 0.0f;
 }

@@ -32,7 +32,7 @@ public class xEffect_bird_bolt : xEffect
 	
 	void OnEnable() {
 		makeBolt(0);
-		state = E.START;
+		state = xEffect_State.START;
 	}
 	
 	void Update() {

@@ -22,7 +22,7 @@ public class xEffect_boom_star : xEffect
 			xMaster.SetPosAround(temp[i], Bird.hitter, 0.4f);
 		}
 		count = 0;
-		state = E.START;
+		state = xEffect_State.START;
 	}
 	
 	void Update() {

@@ -1,0 +1,1 @@
+public enum xEffect_State {NONE, START}
