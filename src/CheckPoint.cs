@@ -30,12 +30,12 @@ public class CheckPoint : MonoBehaviour
 	/// Finds the scene object named CheckPoint plus the index (CheckPoint2 for 2) and forwards the
 	/// state to its CheckPoint component.
 	/// </summary>
-	public static void  setState ( int cp_index, check_State st  )//System.Void CheckPoint::setState(System.Int32,check_State)
+	public static void  setState ( int cp_index, check_State st  )
 	{
 		GameObject.Find ("CheckPoint" + cp_index).GetComponent<CheckPoint> ().setState (st);
 	}
 
-	public void  setState ( check_State st  )//System.Void CheckPoint::setState(check_State)
+	public void  setState ( check_State st  )
 	{
 		state = st;
 		switch (state) {
@@ -62,7 +62,7 @@ public class CheckPoint : MonoBehaviour
 		}
 	}
 
-	private void  Start ()//System.Void CheckPoint::Start()
+	private void  Start ()
 	{
 		// Turns the last character of the collider's name into a digit; a name ending in 3 gives
 		// 3.
@@ -86,7 +86,7 @@ public class CheckPoint : MonoBehaviour
 		}
 	}
 
-	private IEnumerator fadeCheckPointer ()//System.Collections.IEnumerator CheckPoint::fadeCheckPointer()
+	private IEnumerator fadeCheckPointer ()
 	{
 		float counter = 1f;
 		while(true) {
@@ -105,7 +105,7 @@ public class CheckPoint : MonoBehaviour
 		yield break;
 	}
 
-	private IEnumerator showAuraCheckNo ()//System.Collections.IEnumerator CheckPoint::showAuraCheckNo()
+	private IEnumerator showAuraCheckNo ()
 	{
 		int count = 1;
 		while (state == check_State.cp_check_no) {
@@ -134,7 +134,7 @@ public class CheckPoint : MonoBehaviour
 		yield break;
 	}
 
-	private IEnumerator showAuraCheck ()//System.Collections.IEnumerator CheckPoint::showAuraCheck()
+	private IEnumerator showAuraCheck ()
 	{
 		bool bLow = false;
 		while (state == check_State.cp_check) {

@@ -11,14 +11,14 @@ public class cp_lock_icon : MonoBehaviour
 	private int mode; 
 	public float speed = 1f;
 
-	private void  Start ()//System.Void cp_lock_icon::Start()
+	private void  Start ()
 	{
 		pos_base = base.transform.position;
 		counter = 0f;
 		mode = 0;
 	}
 
-	private void  Update ()//System.Void cp_lock_icon::Update()
+	private void  Update ()
 	{
 		// The counter advances by both frame-time measures, times 3 and speed.
 		this.counter += (Time.smoothDeltaTime + Time.deltaTime) * 3f * this.speed;

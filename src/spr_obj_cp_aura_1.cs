@@ -10,14 +10,14 @@ public class spr_obj_cp_aura_1 : MonoBehaviour
 	private int state; 
 	private float counter;
 
-	private void  Start ()//System.Void spr_obj_cp_aura_1::Start()
+	private void  Start ()
 	{
 		xMaster.SetAlpha (base.gameObject, 0f);
 		xMaster.SetScale (base.gameObject, 1f, 1f, 1f);
 		xMaster.SetScale (base.gameObject, 1f, 0f, 1f);
 	}
 
-	private void  Update ()//System.Void spr_obj_cp_aura_1::Update()
+	private void  Update ()
 	{
 		switch (this.state) {
 			case 0:

@@ -11,13 +11,13 @@ public class spr_obj_cp_aura_2 : MonoBehaviour
 	private int state; 
 	private float counter;
 
-	private void  Start ()//System.Void spr_obj_cp_aura_2::Start()
+	private void  Start ()
 	{
 		this.state = 0;
 		xMaster.SetAlpha (base.gameObject, 0f);
 	}
 
-	private void  Update ()//System.Void spr_obj_cp_aura_2::Update()
+	private void  Update ()
 	{
 		switch (this.state) {
 			case 0:

@@ -17,7 +17,7 @@ public class tuto_cp_shadow : MonoBehaviour
 	private float counter; 
 	private int mode;
 
-	private void  Start ()//System.Void tuto_cp_shadow::Start()
+	private void  Start ()
 	{
 		// This offset is undone by the slides where their curves reach 1, so the shapes end near
 		// their placed positions.
@@ -30,7 +30,7 @@ public class tuto_cp_shadow : MonoBehaviour
 		this.mode = 0;
 	}
 
-	private void  Update ()//System.Void tuto_cp_shadow::Update()
+	private void  Update ()
 	{
 		switch (this.mode) {
 			case 0:
