@@ -28,7 +28,7 @@ public class Barr_bullet_one_shot : MonoBehaviour {
 	void OnTriggerEnter (Collider hit) {
 		if(hit.gameObject.layer == LayerMask.NameToLayer("Player"))  {
 			// shot
-			GameObject b = Instantiate(bullet, new Vector3(gameObject.transform.position.x + 9, create_top, 0), new Quaternion()) as GameObject;
+			Instantiate(bullet, new Vector3(gameObject.transform.position.x + 9, create_top, 0), new Quaternion());
 			xMaster.setPosX(gameObject, -100);
 		}
 	}

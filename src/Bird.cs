@@ -217,7 +217,7 @@ public class Bird : MonoBehaviour {
 					{
 						xStage.nRetryCount = 0;
 						skip_main.push_index = xStage.cur_stage+1;
-						GameObject msgObject = Instantiate(Resources.Load("_prefabs/_ui/UI_skip_stage_game") ) as GameObject;
+						Instantiate(Resources.Load("_prefabs/_ui/UI_skip_stage_game"));
 					}
 					else
 						StartCoroutine(waitForAdShow(0.9f));	

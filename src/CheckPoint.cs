@@ -109,24 +109,24 @@ public class CheckPoint : MonoBehaviour
 	{
 		int count = 1;
 		while (state == check_State.cp_check_no) {
-			GameObject gameObject = (Instantiate (type_eff_no_check2) as GameObject);
-			xMaster.setPosX (gameObject.gameObject, base.transform.position.x + Random.Range (-0.6f, 0.6f));
-			xMaster.setPosY (gameObject.gameObject, base.transform.position.y);
+			GameObject aura = (Instantiate (type_eff_no_check2) as GameObject);
+			xMaster.setPosX (aura, base.transform.position.x + Random.Range (-0.6f, 0.6f));
+			xMaster.setPosY (aura, base.transform.position.y);
 			this.scale = Random.Range (0.4f, 1.2f);
-			xMaster.SetScale (gameObject.gameObject, this.scale, this.scale, 1f);
-			gameObject.GetComponent<spr_obj_cp_aura_2> ().sy = base.transform.position.y;
-			gameObject.GetComponent<spr_obj_cp_aura_2> ().ey = Random.Range (0.3f, 0.6f);
-			gameObject.transform.parent = base.gameObject.transform;
+			xMaster.SetScale (aura, this.scale, this.scale, 1f);
+			aura.GetComponent<spr_obj_cp_aura_2> ().sy = base.transform.position.y;
+			aura.GetComponent<spr_obj_cp_aura_2> ().ey = Random.Range (0.3f, 0.6f);
+			aura.transform.parent = base.gameObject.transform;
 			// count runs 0, -1 (reset to 2), 1, 0, -1 and so on, so the extra type_eff_no_check1
 			// effect appears on the second tick and then every third tick, about every 0.9 s.
 			count--;
 			switch (count) {
 				case -1:
 					count = 2;
-					gameObject = (Instantiate (type_eff_no_check1) as GameObject);
-					xMaster.setPosX (gameObject.gameObject, base.transform.position.x);
-					xMaster.setPosY (gameObject.gameObject, base.transform.position.y - 0.25f);
-					gameObject.transform.parent = base.gameObject.transform;
+					aura = (Instantiate (type_eff_no_check1) as GameObject);
+					xMaster.setPosX (aura, base.transform.position.x);
+					xMaster.setPosY (aura, base.transform.position.y - 0.25f);
+					aura.transform.parent = base.gameObject.transform;
 					break;
 			}
 			yield return new WaitForSeconds (0.3f);
@@ -138,7 +138,7 @@ public class CheckPoint : MonoBehaviour
 	{
 		bool bLow = false;
 		while (state == check_State.cp_check) {
-			GameObject gameObject = (Instantiate (type_eff_check) as GameObject);
+			GameObject aura = (Instantiate (type_eff_check) as GameObject);
 			// The integer range gives 0 to 3, so one spawn in four is low: a narrow ±0.3 spread
 			// and ey of 0.3 to 0.6. The rest spread ±0.9 with ey of 0.2 to 0.3.
 			if (Random.Range (0, 4) == 0)
@@ -146,21 +146,21 @@ public class CheckPoint : MonoBehaviour
 			else
 				bLow = false;
 			if (bLow) {
-				xMaster.setPosX (gameObject.gameObject, base.transform.position.x + Random.Range (-0.3f, 0.3f));
+				xMaster.setPosX (aura, base.transform.position.x + Random.Range (-0.3f, 0.3f));
 			} else {
-				xMaster.setPosX (gameObject.gameObject, base.transform.position.x + Random.Range (-0.9f, 0.9f));
+				xMaster.setPosX (aura, base.transform.position.x + Random.Range (-0.9f, 0.9f));
 			}
-			xMaster.setPosY (gameObject.gameObject, base.transform.position.y);
-			xMaster.setPosZ (gameObject.gameObject, 1f);
+			xMaster.setPosY (aura, base.transform.position.y);
+			xMaster.setPosZ (aura, 1f);
 			this.scale = Random.Range (0.4f, 1.2f);
-			xMaster.SetScale (gameObject.gameObject, this.scale, this.scale, 1f);
-			gameObject.GetComponent<spr_obj_cp_aura_2> ().sy = base.transform.position.y;
+			xMaster.SetScale (aura, this.scale, this.scale, 1f);
+			aura.GetComponent<spr_obj_cp_aura_2> ().sy = base.transform.position.y;
 			if (bLow) {
-				gameObject.GetComponent<spr_obj_cp_aura_2> ().ey = Random.Range (0.3f, 0.6f);
+				aura.GetComponent<spr_obj_cp_aura_2> ().ey = Random.Range (0.3f, 0.6f);
 			} else {
-				gameObject.GetComponent<spr_obj_cp_aura_2> ().ey = Random.Range (0.2f, 0.3f);
+				aura.GetComponent<spr_obj_cp_aura_2> ().ey = Random.Range (0.2f, 0.3f);
 			}
-			gameObject.transform.parent = base.gameObject.transform;
+			aura.transform.parent = base.gameObject.transform;
 			yield return new WaitForSeconds (0.25f);
 		}
 		yield break;

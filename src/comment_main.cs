@@ -15,7 +15,7 @@ public class comment_main : MonoBehaviour {
 	
 	public static void create()
 	{
-		GameObject tmp = (GameObject)Instantiate(Resources.Load("_prefabs/_ui/UI_popup_comment"));
+		Instantiate(Resources.Load("_prefabs/_ui/UI_popup_comment"));
 	}
 	
 	public static void setShowFlip() {

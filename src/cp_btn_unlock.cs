@@ -54,7 +54,7 @@ public class cp_btn_unlock : xUIButton
 			
 
 		}else{
-			GameObject shop_obj = (GameObject) Instantiate( Resources.Load("_prefabs/_ui/UI_shop") );
+			Instantiate(Resources.Load("_prefabs/_ui/UI_shop"));
 			shop_main.counter = 0.0f;
 			shop_main.state = shop_State._in;
 			

@@ -33,7 +33,7 @@ public class dead_btn_retry : xUIButton
 						
 					}
 					else{
-						GameObject shop_obj = (GameObject) Instantiate( Resources.Load("_prefabs/_ui/UI_shop") );
+						Instantiate(Resources.Load("_prefabs/_ui/UI_shop"));
 						shop_main.counter = 0.0f;
 						shop_main.state = shop_State._in;
 						
@@ -54,7 +54,7 @@ public class dead_btn_retry : xUIButton
 						
 					}
 					else{
-						GameObject shop_obj = (GameObject) Instantiate( Resources.Load("_prefabs/_ui/UI_shop") );
+						Instantiate(Resources.Load("_prefabs/_ui/UI_shop"));
 						shop_main.counter = 0.0f;
 						shop_main.state = shop_State._in;
 						

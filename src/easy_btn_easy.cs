@@ -16,7 +16,7 @@ public class easy_btn_easy : xUIButton
 				xMusic.me.PlaySound(mode_main.me.s_coin_buy);
 		}
 		else{
-			GameObject shop_obj = (GameObject) Instantiate( Resources.Load("_prefabs/_ui/UI_shop") );
+			Instantiate(Resources.Load("_prefabs/_ui/UI_shop"));
 			shop_main.counter = 0.0f;
 			shop_main.state = shop_State._in;
 			if(mode_main.me != null && mode_main.me.s_button != null && xMusic.me != null)

@@ -26,7 +26,7 @@ public class easy_main : MonoBehaviour
 		counter = 0.0f;
 		bShow = false;
 		
-		GameObject _exit = (GameObject) Instantiate( Resources.Load("_prefabs/_ui/UI_popup_easy_mode") );
+		Instantiate(Resources.Load("_prefabs/_ui/UI_popup_easy_mode"));
 		
 		
 		

@@ -27,7 +27,7 @@ public class eff_fade : MonoBehaviour {
         if ( e1 != null ) {
             GameObject e = (GameObject) Instantiate(e1);
             if ( e != null ) {
-                eff_fade c = (eff_fade) e.GetComponentInChildren<eff_fade>();
+                eff_fade c = e.GetComponentInChildren<eff_fade>();
                 c.setFade(_bFade,_CBO);
                 if ( Camera.main != null ) {
                     // Centres the overlay on the camera, parents it so it follows, then shifts it

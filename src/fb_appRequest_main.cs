@@ -15,7 +15,7 @@ public class fb_appRequest_main : MonoBehaviour {
 	
 	public static void create()
 	{
-		GameObject tmp = (GameObject)Instantiate(Resources.Load("_prefabs/_ui/UI_popup_fb_appRequest"));
+		Instantiate(Resources.Load("_prefabs/_ui/UI_popup_fb_appRequest"));
 	}
 	
 	public static void setShowFlip() {

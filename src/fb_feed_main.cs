@@ -15,7 +15,7 @@ public class fb_feed_main : MonoBehaviour {
 	
 	public static void create()
 	{
-		GameObject tmp = (GameObject)Instantiate(Resources.Load("_prefabs/_ui/UI_popup_fb_feed"));
+		Instantiate(Resources.Load("_prefabs/_ui/UI_popup_fb_feed"));
 	}
 	
 	public static void setShowFlip() {

@@ -14,7 +14,7 @@ public class fb_main : MonoBehaviour
 	public static bool	bSkipOK;
 
 	public static void create () {
-		GameObject	temp = (GameObject)Instantiate(Resources.Load("_prefabs/_ui/UI_popup_fb"));
+		Instantiate(Resources.Load("_prefabs/_ui/UI_popup_fb"));
 	}
 	
 	public static void setShowFlip() {

@@ -90,7 +90,7 @@ public class item_1 : MonoBehaviour {
         isMagneticLauched = false;
         // The bird is looked up by name once here; Update relies on it whenever the magnet is
         // active.
-        b = (GameObject) GameObject.Find("BirdPlayer");
+        b = GameObject.Find("BirdPlayer");
     }
 
     private bool isMagneticLauched;

@@ -56,12 +56,12 @@ public class mode_main : MonoBehaviour {
 		StartCoroutine(setZero());// xScore 초기화 
 		
 		//임시 챕터 제어	
-		if(xStage.bDebug==true)	GameObject.Find("chap1"+"").transform.Translate(0,-100, 0);	
+		if(xStage.bDebug==true)	GameObject.Find("chap1").transform.Translate(0,-100, 0);	
 		else {
 			
-			GameObject.Find("chap"+xStage.cur_chapter+"").transform.Translate(0,-100, 0);
+			GameObject.Find("chap"+xStage.cur_chapter).transform.Translate(0,-100, 0);
 			
-			((leaf_Manager)GameObject.Find("leafManager"+xStage.cur_chapter).GetComponent(typeof(leaf_Manager))).enabled=true; // 낙엽활성화
+			GameObject.Find("leafManager"+xStage.cur_chapter).GetComponent<leaf_Manager>().enabled=true; // 낙엽활성화
 			
 		}
 		

@@ -26,7 +26,7 @@ public class shop_btn_2 : xUIButton {
 		if(bOK){
 			shop_main.counter = 0;
 			shop_main.state = shop_State._out;
-			GameObject shop = Instantiate(Resources.Load("_prefabs/_ui/UI_popup_purchase_complete")) as GameObject;
+			Instantiate(Resources.Load("_prefabs/_ui/UI_popup_purchase_complete"));
 			// UI_popup_purchase_complete
 			complete_main.state = complete_State._in;
 			

@@ -14,7 +14,7 @@ public class soon_main : MonoBehaviour
 	public static bool	bSkipOK;
 
 	public static void create () {
-		GameObject	temp = (GameObject)Instantiate(Resources.Load("_prefabs/_ui/UI_popup_soon"));
+		Instantiate(Resources.Load("_prefabs/_ui/UI_popup_soon"));
 		setShowFlip();
 	}
 

@@ -10,7 +10,7 @@ public class tuto_pointer : MonoBehaviour {
 		delete();
 		
 		
-		GameObject cp_obj = (GameObject) Instantiate( Resources.Load("_prefabs/_eff/tuto_pointers") );
+		Instantiate(Resources.Load("_prefabs/_eff/tuto_pointers"));
 				
 		
 		mode_main.refresh_pointer();

@@ -14,7 +14,7 @@ public class unlimit_res_btn_retry : xUIButton {
 			
 			if(main_bird == 0 || // rooster 
 			   main_bird == 2) { // penguin
-				if(PlayerPrefs.GetInt("isMyBird" + main_bird + "", 0) == 0) {  // 0 : not my bird
+				if(PlayerPrefs.GetInt("isMyBird" + main_bird, 0) == 0) {  // 0 : not my bird
 					if(main_bird == 0) {
 						if(xStage.coin >= 2) {
 						xMusic.me.PlaySound(xStage.me.s_cp_buy);
@@ -39,7 +39,7 @@ public class unlimit_res_btn_retry : xUIButton {
 							xStage.isRetry = true;
 							eff_fade._setFade(true, this.gameObject);
 						} else {
-							GameObject tmp = (GameObject)Instantiate(Resources.Load("_prefabs/_ui/UI_shop"));
+							Instantiate(Resources.Load("_prefabs/_ui/UI_shop"));
 							shop_main.counter = 0.0f;
 							shop_main.state = shop_State._in;
 							xMusic.me.PlaySound(mode_main.me.s_button);

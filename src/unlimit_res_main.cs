@@ -19,7 +19,7 @@ public class unlimit_res_main : MonoBehaviour {
 
 	public static void create()
 	{
-		GameObject tmp = (GameObject)Instantiate(Resources.Load("_prefabs/_ui/Unlimit_popup_res"));
+		Instantiate(Resources.Load("_prefabs/_ui/Unlimit_popup_res"));
 	}
 	
 	public static void setShowFlip33() {

@@ -29,7 +29,7 @@ public class unlock_btn_money : xUIButton
 				NBGSADBrix.BuyChapter(true,xStage.cur_chapter+1);
 			}
 			
-			GameObject shop = (GameObject)Instantiate(Resources.Load("_prefabs/_ui/UI_popup_purchase_complete"));
+			Instantiate(Resources.Load("_prefabs/_ui/UI_popup_purchase_complete"));
 			complete_main.state = complete_State._in;
 			PlayerPrefs.SetInt("chapter_own" + xStage.cur_chapter, 1);
 			xStage.cur_chapter++;	//. 얘가 확인 버튼 누르기 전에 현재 오픈 상태를 보여주고 있으니 수정해준다

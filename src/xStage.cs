@@ -132,7 +132,7 @@ public class xStage : MonoBehaviour
         temp = Resources.Load("_stages/stage_unlimit");
         if (temp != null)
         {
-            GameObject b = Instantiate(temp) as GameObject;
+            Instantiate(temp);
             //background
             PlayerPrefs.SetInt("chapter", cur_chapter_prev);
             temp = Resources.Load("_prefabs/_ui/background" + cur_chapter_prev);
@@ -505,7 +505,7 @@ public class xStage : MonoBehaviour
 
         if (temp != null)
         {
-            GameObject b = Instantiate(temp) as GameObject;
+            Instantiate(temp);
         }
 
         eff_fade._setFade(false, null);
@@ -562,8 +562,6 @@ private IEnumerator waitForMakeObjectForRetry()
     /// </summary>
     public static void checkShowNewChapterIcon()
     {
-        GameObject go = GameObject.Find("newChapter");
-
         bool bClear = false;
         for (int i = 2; i <= 8; i++)
         {
