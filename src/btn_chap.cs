@@ -73,7 +73,7 @@ public class btn_chap : xUIButton
 							xMaster.setPosX(bird_b.gameObject, -1.6f);
 							xMaster.setPosX(bird_s.gameObject, 1.6f);
 						}
-						else if(xStage.cur_chapter >= 4) { GameObject.Find("btn_chap_next").transform.Translate(0, -1111, 0); }
+						else if(xStage.cur_chapter >= xStage.CHAPTER_MAX) { GameObject.Find("btn_chap_next").transform.Translate(0, -1111, 0); }
 						
 						xStage.checkShowNewChapterIcon();
 				

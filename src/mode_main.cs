@@ -51,7 +51,7 @@ public class mode_main : MonoBehaviour {
 		if(me==null) me=this;
 		
 		//화면 초기화
-		xMaster.setView(1136,640);				
+		xMaster.setView(xMaster.SCREEN_W, xMaster.SCREEN_H);				
 		eff_fade._setFade(false,base.gameObject);				
 		StartCoroutine(setZero());// xScore 초기화 
 		
@@ -72,7 +72,7 @@ public class mode_main : MonoBehaviour {
 			xMaster.setPosX(GameObject.Find("CPlayer0").gameObject,-100-1.6f);
 			xMaster.setPosX(GameObject.Find("CPlayer2").gameObject,-100+1.6f);			
 		}
-		else if(xStage.cur_chapter>=4){
+		else if(xStage.cur_chapter>=xStage.CHAPTER_MAX){
 			GameObject.Find("btn_chap_next").transform.Translate(0,-1111, 0);			
 		}
 	
@@ -127,7 +127,7 @@ public class mode_main : MonoBehaviour {
 		
 		}
 		
-		if(xStage.cur_chapter==4) if(nCurrentPlayedStageIndex==8) { soon_main.create(); }
+		if(xStage.cur_chapter==xStage.CHAPTER_MAX) if(nCurrentPlayedStageIndex==xStage.STAGE_COUNT_IN_CHAPTER[xStage.CHAPTER_MAX]) { soon_main.create(); }
 		
 		//Tapjoy CheckPoint
 		DRARIRATapjoy.Instance.QueryTapPoints();//부정행위를 방지하기위한 체킹 포인터
@@ -226,7 +226,7 @@ public class mode_main : MonoBehaviour {
 				else
 				{
 					bool bCheck=true;;
-					for(int i=8;i>=1;i--)
+					for(int i=xStage.STAGE_COUNT_IN_CHAPTER[0];i>=1;i--)
 					{
 						if(xStage.getStageStar(0,i)<=0)
 						{

@@ -163,7 +163,7 @@ public class res_main : MonoBehaviour
 		}
 		///
 		
-		if(xStage.cur_chapter <= 4   && ( xStage.cur_stage < xStage.STAGE_COUNT_IN_CHAPTER[xStage.cur_chapter] ))
+		if(xStage.cur_chapter <= xStage.CHAPTER_MAX   && ( xStage.cur_stage < xStage.STAGE_COUNT_IN_CHAPTER[xStage.cur_chapter] ))
 		{
 			if(xStage.getStageStar(xStage.cur_chapter, xStage.cur_stage+1) < 0)	// 다음 스테이지의 데이터가 없는 경우
 			{

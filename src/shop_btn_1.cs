@@ -10,7 +10,7 @@ public class shop_btn_1 : xUIButton {
 			Advertisement.Show("rewardedVideoZone", new ShowOptions {
 				resultCallback = result => {
 					if(result == ShowResult.Finished){
-						xStage.addCoin(5);
+						xStage.addCoin(xData.SHOW_COIN_UNITYADS);
 					}
 				}
 			});

@@ -18,7 +18,7 @@ public class showAdMovie : MonoBehaviour {
 			Advertisement.Show ("rewardedVideoZone", new ShowOptions {
 				resultCallback = result => {
 					if (result == ShowResult.Finished) {
-						xStage.addCoin (5);
+						xStage.addCoin (xData.SHOW_COIN_UNITYADS);
 					}
 				}
 			});

@@ -21,7 +21,7 @@ public class ui_cur_stage : MonoBehaviour {
 		xMaster.setPosX(base.gameObject,x+n*1.45f);
 		xMaster.setPosX(skip.gameObject,x_skip+(n-1)*1.45f);
 		
-		if(n==8 && xStage.getStageStar(xStage.cur_chapter,8)>=1) xMaster.setPosY(base.gameObject,-1.25f);
+		if(n==xStage.STAGE_COUNT_IN_CHAPTER[xStage.cur_chapter] && xStage.getStageStar(xStage.cur_chapter,n)>=1) xMaster.setPosY(base.gameObject,-1.25f);
 		else xMaster.setPosY(base.gameObject,-1.25f-0.3f);
 		
 		if(xStage.cur_chapter==0)

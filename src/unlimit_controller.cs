@@ -73,7 +73,7 @@ public class unlimit_controller : MonoBehaviour
 		}
 
 		xMaster.setPosYw( coin_base.gameObject, y );
-		xMaster.setPosXw( coin_base.gameObject, Camera.main.gameObject.transform.position.x + 10f );
+		xMaster.setPosXw( coin_base.gameObject, Camera.main.gameObject.transform.position.x + unlimit_object.NEW_POS_X_DIST );
 		coin_base.GetComponent<coin>().bEat = false;
 
 		tk2dSprite m_ts = coin_base.GetComponent<tk2dSprite>();

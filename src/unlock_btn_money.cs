@@ -59,7 +59,7 @@ public class unlock_btn_money : xUIButton
 				GameObject.Find("btn_chap_prev").transform.Translate(0,1111,0);
 				xMaster.setPosX(bird_b.gameObject, -1.6f);
 				xMaster.setPosX(bird_s.gameObject, 1.6f);
-			} else if( xStage.cur_chapter >= 4) {
+			} else if( xStage.cur_chapter >= xStage.CHAPTER_MAX) {
 				GameObject.Find("btn_chap_next").transform.Translate(0,-1111,0);
 			}
 			xStage.checkShowNewChapterIcon();

@@ -122,9 +122,9 @@ public class xData
 			case STAGE_BIT_SPEC.coin1: case STAGE_BIT_SPEC.coin2: case STAGE_BIT_SPEC.coin3: case STAGE_BIT_SPEC.coin4:
 				i++;
 				if( bFlag) {	// 주워먹은 아이템
-					array[i] |= (byte)(1 << ((int)bit_index - 8));
+					array[i] |= (byte)(1 << ((int)bit_index - (int)STAGE_BIT_SPEC.cp1));
 				} else {
-					array[i] &= (byte)~(1 << ((int)bit_index - 8));
+					array[i] &= (byte)~(1 << ((int)bit_index - (int)STAGE_BIT_SPEC.cp1));
 				}
 				break;
 			}

@@ -70,9 +70,9 @@ public class xMaster
 		System.Collections.Generic.Dictionary<string, string> extraParams = new System.Collections.Generic.Dictionary<string, string>();
 		extraParams.Add("gender", "UNKNOWN");
 
-		InMobiAndroid.init("YOUR_INMOBI_APP_ID", null);
+		InMobiAndroid.init(xData.inmobi_aid, null);
 		//Interstitial Ads
-		InMobiAndroid.loadInterstitial("YOUR_INMOBI_APP_ID");
+		InMobiAndroid.loadInterstitial(xData.inmobi_aid);
 	}
 
 	public static void AdRequest_Interstitial()
@@ -178,7 +178,7 @@ public class xMaster
 
 	public static void ImageOverdraw(string lang)
 	{
-		for(int i = 0; i < 50; i += 1)
+		for(int i = 0; i < imgList.Length; i += 1)
 		{
 			texBase[i]           = Resources.Load("img_direct/" + xMaster.imgList[i]) as Texture2D;
 			tex[i]               = Resources.Load(xMaster.LOCALIZE_PATH + lang + "/" + xMaster.imgList[i]) as Texture2D;
@@ -286,8 +286,8 @@ public class xMaster
 
 		if(xMaster.tex == null)
 		{
-			xMaster.texBase = new Texture2D[50];
-			xMaster.tex = new Texture2D[50];
+			xMaster.texBase = new Texture2D[xMaster.imgList.Length];
+			xMaster.tex = new Texture2D[xMaster.imgList.Length];
 		}
 		xMaster.ImageOverdraw(xMaster.strLang);
 	}

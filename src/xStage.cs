@@ -129,7 +129,7 @@ public class xStage : MonoBehaviour
     /// </summary>
     public static void LoadStageUnlimit()
     {
-        temp = Resources.Load("_stages/stage_unlimit");
+        temp = Resources.Load(pathStage + "stage_unlimit");
         if (temp != null)
         {
             Instantiate(temp);
@@ -501,7 +501,7 @@ public class xStage : MonoBehaviour
     {
         // Builds the path from the two numbers, so chapter 0 stage 2 loads "_stages/stage_0_2". If
         // the prefab is missing, nothing is created.
-        temp = Resources.Load("_stages/stage_" + chapter + "_" + stage);
+        temp = Resources.Load(pathStage + "stage_" + chapter + "_" + stage);
 
         if (temp != null)
         {
@@ -563,7 +563,7 @@ private IEnumerator waitForMakeObjectForRetry()
     public static void checkShowNewChapterIcon()
     {
         bool bClear = false;
-        for (int i = 2; i <= 8; i++)
+        for (int i = 2; i <= STAGE_COUNT_IN_CHAPTER[cur_chapter]; i++)
         {
             if (getStageStar(cur_chapter, i) <= 0)
             {
@@ -577,7 +577,7 @@ private IEnumerator waitForMakeObjectForRetry()
         }
         else
         {
-            if (cur_chapter < 4 && PlayerPrefs.GetInt("chapter_own" + cur_chapter, 0) == 0)
+            if (cur_chapter < CHAPTER_MAX && PlayerPrefs.GetInt("chapter_own" + cur_chapter, 0) == 0)
             {
                 if (cur_chapter == 0 && getStageStar(1, 1) > 0)
                 {
@@ -623,7 +623,7 @@ private IEnumerator waitForMakeObjectForRetry()
             cur_stage = PlayerPrefs.GetInt("stage", 1);
             LoadStage(cur_chapter, cur_stage);
         }
-        xMaster.setView(1136, 640);
+        xMaster.setView(xMaster.SCREEN_W, xMaster.SCREEN_H);
 
         if (isRetry)
         {
