@@ -67,9 +67,9 @@ public class MoveCamera : MonoBehaviour {
 			itemGauge = GameObject.Find("UI_gauge");
 		}
 		
-		GameObject redoBtn = GameObject.Find("ep_record_btn");
-		if(redoBtn != null) {
-			redoBtn.gameObject.transform.parent = gameObject.transform;
+		GameObject recordBtn = GameObject.Find("ep_record_btn");
+		if(recordBtn != null) {
+			recordBtn.gameObject.transform.parent = gameObject.transform;
 		}
 	}
 	

@@ -11,7 +11,7 @@ public class StageManager : MonoBehaviour {
 	
 	public GameObject[] easyList;
 	public GameObject type_fade;
-	public static StageManager.State state = 0;
+	public static StageManager.State state = State.State_IDLE;
 	public void checkEasyModeObject()
 	{
 		if(!xStage.bEasyMode) {

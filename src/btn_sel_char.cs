@@ -16,8 +16,8 @@ public class btn_sel_char : xUIButton
     {
 		vip_bird_price_panel.setMode(bird_index);
 		
-		int isLocked = PlayerPrefs.GetInt("isMyBird"+bird_index, 0);
-		if(isLocked == 1 || bird_index == 1)
+		int isOwned = PlayerPrefs.GetInt("isMyBird"+bird_index, 0);
+		if(isOwned == 1 || bird_index == 1)
 		{
 			bird_select.main_bird = bird_index;
 			bird_spr.GetComponent<tk2dSpriteAnimator>().Play();
@@ -53,7 +53,7 @@ public class btn_sel_char : xUIButton
 				break;
 		}
 		
-		if(bird_index == 1 || (bird_index != 1 && isLocked != 0))
+		if(bird_index == 1 || (bird_index != 1 && isOwned != 0))
 		{
 			if(GameObject.Find("xScore_unlimit") != null && GameObject.Find("xScore_unlimit").GetComponent<xScore>() != null)
 			{

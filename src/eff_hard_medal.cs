@@ -28,10 +28,10 @@ public class eff_hard_medal : MonoBehaviour
 		counter = 0.0f;
 		bShow = false;
 		
-		GameObject _exit = (GameObject) Instantiate( Resources.Load("_prefabs/_eff/eff_hard_medal") );
-		xMaster.SetAlphaDirect(_exit.gameObject, 0.0f);
-		xMaster.SetScale(_exit.gameObject, eff_hard_medal.MAX_SIZE, eff_hard_medal.MAX_SIZE, 1.0f);
-		_exit.gameObject.transform.position += (Vector3) (Vector2) Camera.main.gameObject.transform.position;
+		GameObject medal = (GameObject) Instantiate( Resources.Load("_prefabs/_eff/eff_hard_medal") );
+		xMaster.SetAlphaDirect(medal.gameObject, 0.0f);
+		xMaster.SetScale(medal.gameObject, eff_hard_medal.MAX_SIZE, eff_hard_medal.MAX_SIZE, 1.0f);
+		medal.gameObject.transform.position += (Vector3) (Vector2) Camera.main.gameObject.transform.position;
 		
 		setShowFlip();
 		

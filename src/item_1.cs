@@ -49,21 +49,21 @@ public class item_1 : MonoBehaviour {
         if ( !Bird.bMagneticBird ) return;
 
         if ( !isMagneticLauched ) {
-            distance = xMaster.GetDistance( this.gameObject, b.gameObject );
+            distance = xMaster.GetDistance( this.gameObject, bird.gameObject );
             // The capture radius is 1.5, or 1.7 in unlimited mode. Once latched, the pull keeps
             // going regardless of distance until counter reaches 1.
             if ( distance < ( 1.5f + ((xStage.bUnlimitMode)?0.2f:0f) ) ) {
                 isMagneticLauched = true;
             }
         } else {
-            distance = xMaster.GetDistance( this.gameObject, b.gameObject );
+            distance = xMaster.GetDistance( this.gameObject, bird.gameObject );
             // counter grows by 1 per second, or 2 in unlimited mode, so a pull lasts about 1 s or
             // 0.5 s.
             counter += Time.smoothDeltaTime*1f*((xStage.bUnlimitMode)?2f:1f);
             if ( counter < 1f ) {
                 // Each frame steps toward the bird by the current distance scaled by what
                 // RangePerDef returns for counter.
-                xMaster.MoveByAngle( this.gameObject, xMaster.GetAngle(this.gameObject,b.gameObject), distance*xMath.RangePerDef(4,counter) );
+                xMaster.MoveByAngle( this.gameObject, xMaster.GetAngle(this.gameObject,bird.gameObject), distance*xMath.RangePerDef(4,counter) );
                 // 60프레임 environ에서 calc뽑아놓은것 고대로 가져다 쓴 값임
             } else {
                 isMagneticLauched = false;
@@ -90,14 +90,14 @@ public class item_1 : MonoBehaviour {
         isMagneticLauched = false;
         // The bird is looked up by name once here; Update relies on it whenever the magnet is
         // active.
-        b = GameObject.Find("BirdPlayer");
+        bird = GameObject.Find("BirdPlayer");
     }
 
     private bool isMagneticLauched;
     private float bx,by,cx,cy,dx,dy;
     private float distance;
 
-    private GameObject b;
+    private GameObject bird;
 
     void Collision ()
     {

@@ -72,7 +72,7 @@ public class tuto_pointer : MonoBehaviour {
 				if(counter > 0.1f){
 					
 					step += 1;
-					StartCoroutine(po(1));
+					StartCoroutine(popPointer(1));
 				}
 				
 				
@@ -81,7 +81,7 @@ public class tuto_pointer : MonoBehaviour {
 				
 				if(counter > 0.1f + 0.33333334f){
 					step += 1;
-					StartCoroutine(po(2));
+					StartCoroutine(popPointer(2));
 				}
 				
 				
@@ -91,7 +91,7 @@ public class tuto_pointer : MonoBehaviour {
 				
 				if(counter > 0.1f + 0.33333334f + 0.33333334f){
 					step += 1;
-					StartCoroutine(po(3));
+					StartCoroutine(popPointer(3));
 				}
 				
 				
@@ -133,7 +133,7 @@ public class tuto_pointer : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator po (int n) {
+	IEnumerator popPointer (int n) {
 		n-=1;
 		
 		float alpha = 0.0f;

@@ -22,7 +22,7 @@ public class unlimit_res_main : MonoBehaviour {
 		Instantiate(Resources.Load("_prefabs/_ui/Unlimit_popup_res"));
 	}
 	
-	public static void setShowFlip33() {
+	public static void setShowFlip() {
 		if(bShow)
 		{
 			state = unlimit_res_State._out;

@@ -21,22 +21,22 @@ public class unlock_main : MonoBehaviour
 		if( bShow) {
 			state = unlock_State._out;
 		} else {
-			int next_chap=0;
+			int total_star=0;
 			//. 상위 챕터까지 별 모아둔 것 계산
 			for(int q=0;q<=xStage.cur_chapter;q++) {
-				next_chap += xStage.getChapterStar(q);
+				total_star += xStage.getChapterStar(q);
 			}
 			int n = xStage.NEXT_CHAP_NEED_STAR[xStage.cur_chapter];
 			//. 다음 챕터 필요 별 계산
-			if( n <= next_chap) {
+			if( n <= total_star) {
 				//. 별로 해제
-				unlock_main.need_more = next_chap;
+				unlock_main.need_more = total_star;
 				unlock_main.nUnlockMode = 1;
 				GameObject uf = GameObject.Find("in_ui_unlock_chap_btn_star");
 				xMaster.setPosX(uf.gameObject, 0.0f);
 			} else {
 				//. 캐쉬로 해제
-				unlock_main.need_more = next_chap;
+				unlock_main.need_more = total_star;
 				unlock_main.nUnlockMode = 0;
 			}
 			state = unlock_State._in;

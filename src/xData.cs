@@ -48,13 +48,13 @@ public class xData
 	}
 	
 	private string GetAndroidSystemLanguage(){
-		string lll = Application.systemLanguage.ToString();
+		string language = Application.systemLanguage.ToString();
 		if (Application.platform == RuntimePlatform.Android){
 			AndroidJavaClass cls_Locale = new AndroidJavaClass("java/util/Locale");
 			AndroidJavaObject obj_Locale = cls_Locale.CallStatic<AndroidJavaObject>("getDefault");
-			return lll = obj_Locale.Call<string>("toString");
+			return obj_Locale.Call<string>("toString");
 		}
-		return lll;
+		return language;
 	}
 
 	public static int		time_fix = 0;			//. TimeManager로 에뮬을 잡고싶지 않아 추가
