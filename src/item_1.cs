@@ -1,8 +1,8 @@
 /*
- * Drives a coin that drifts by mv each frame in unlimited mode. While the magnet power-up is on,
+ * Drives an item that drifts by mv each frame in unlimited mode. While the magnet power-up is on,
  * it latches onto the object named "BirdPlayer" once in range and is pulled toward it. Touching a
  * Player-layer collider spawns five effect prefabs and raises the shared static count. It also
- * moves the coin 50 units along -x and marks it eaten, so Update and the trigger ignore it until
+ * moves the item 50 units along -x and marks it eaten, so Update and the trigger ignore it until
  * resetData runs again. In unlimited mode the new count is sent to the xScore on "xScore_score".
  */
 using UnityEngine;
@@ -19,7 +19,7 @@ public class item_1 : MonoBehaviour {
     public bool isEated;
 
     /// <summary>
-    /// Re-arms a coin at its local origin. On a coin flip it goes to the upper band (y 0.5 to 1.5)
+    /// Re-arms an item at its local origin. On a coin flip it goes to the upper band (y 0.5 to 1.5)
     /// heading down, or the lower band (y -1.5 to -0.5) heading up, with x drift between -0.4 and
     /// 0.4.
     /// </summary>
@@ -41,7 +41,7 @@ public class item_1 : MonoBehaviour {
         if ( isEated ) return;
 
         if ( xStage.bUnlimitMode ) {
-            // The drift only moves the coin in unlimited mode; elsewhere coins stay put unless
+            // The drift only moves the item in unlimited mode; elsewhere items stay put unless
             // pulled.
             transform.position += new Vector3(mv.x*xData.FRAME,mv.y*xData.FRAME,0);
         }
@@ -135,14 +135,14 @@ public class item_1 : MonoBehaviour {
                 count = 18;
             }
         }
-        // The coin is moved away rather than destroyed; resetData later returns it to its local
+        // The item is moved away rather than destroyed; resetData later returns it to its local
         // origin.
         transform.Translate( new Vector3(-50,0,0) );
         isEated = true;
         isMagneticLauched = false;
         counter = 0;
 
-        // setScore receives the running static count, which is shared by all coins, not a per-coin
+        // setScore receives the running static count, which is shared by all items, not a per-item
         // value.
         if ( xStage.bUnlimitMode && GameObject.Find("xScore_score") != null && GameObject.Find("xScore_score").GetComponent<xScore>() != null ) {
             GameObject.Find("xScore_score").GetComponent<xScore>().setScore(
