@@ -11,7 +11,7 @@ public class AppStart : MonoBehaviour
     void Awake()
     {
         Application.targetFrameRate=60;
-        Screen.SetResolution(1136,640,true);
+        Screen.SetResolution(xMaster.SCREEN_W, xMaster.SCREEN_H, true);
         SelreTix.DRARIRANativeUtil.SetHideSystemUI(true);
     }
     IEnumerator Start()

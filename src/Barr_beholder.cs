@@ -32,7 +32,7 @@ public class Barr_beholder : MonoBehaviour {
 			}
 			break;
 		case 2:
-			float dist = CalcDist();
+			CalcDist();
 			xMaster.SetAngle(gameObject, 0, 0, xMaster.GetAngle(gameObject, Bird.me.gameObject));
 			
 			if(Camera.main.transform.position.x - 4.5f > gameObject.transform.position.x)

@@ -28,9 +28,9 @@ public class Barr_bullet : MonoBehaviour {
 			counter += Time.deltaTime;
 			if(counter >= 0.1f) {
 				counter -= 0.1f;
-				GameObject b = Instantiate(bulletRing) as GameObject;
-				b.transform.position = transform.position;
-				b.transform.Translate(new Vector3(0.6f, 0, 0));
+				GameObject ring = Instantiate(bulletRing) as GameObject;
+				ring.transform.position = transform.position;
+				ring.transform.Translate(new Vector3(0.6f, 0, 0));
 			}
 	
 			transform.Translate(-5f * Time.deltaTime, 0, 0);

@@ -39,7 +39,7 @@ public class Barr_bullet_one_shot : MonoBehaviour {
 		
 		if(!gameObject.activeSelf)
 			gameObject.SetActive(true);
-		gameObject.transform.position = (Vector3)(Vector2)Camera.main.gameObject.transform.position + new Vector3(10, 0);
+		gameObject.transform.position = (Vector3)(Vector2)Camera.main.gameObject.transform.position + new Vector3(unlimit_object.NEW_POS_X_DIST, 0);
 		bWorking = true;
 	}
 }

@@ -89,8 +89,7 @@ public class Barr_cannon : MonoBehaviour {
 			float temp_angle = transform.eulerAngles.z;
 			if(temp_angle > 180) temp_angle -= 360;
 			
-			bool bArrive = false;
-			bool bTorqueRight = temp_angle > balls[index].angle ? true : false;
+			bool bTorqueRight = temp_angle > balls[index].angle;
 			
 			while(true) {
 				if(bTorqueRight) {
@@ -139,14 +138,14 @@ public class Barr_cannon : MonoBehaviour {
 			}
 			yield return null;
 		}
-		GameObject temp = Instantiate(type_ball) as GameObject;
-		xMaster.setPosX(temp.gameObject, transform.position.x);
-		xMaster.setPosY(temp.gameObject, transform.position.y);
-		xMaster.SetAngle(temp.gameObject, 0, 0, transform.eulerAngles.z);
-		xMaster.MoveLocal(temp.gameObject, 0, 1.6f + shotPointBack, 0);
+		GameObject ball = Instantiate(type_ball) as GameObject;
+		xMaster.setPosX(ball.gameObject, transform.position.x);
+		xMaster.setPosY(ball.gameObject, transform.position.y);
+		xMaster.SetAngle(ball.gameObject, 0, 0, transform.eulerAngles.z);
+		xMaster.MoveLocal(ball.gameObject, 0, 1.6f + shotPointBack, 0);
 		
-		temp.GetComponent<Barr_cannon_ball>().setAngle(balls[index].angle, balls[index].power, balls[index].speedX, balls[index].speedY, balls[index].speedGravity);
-		temp.GetComponent<Barr_cannon_ball>().bDirect = bDirect;
+		ball.GetComponent<Barr_cannon_ball>().setAngle(balls[index].angle, balls[index].power, balls[index].speedX, balls[index].speedY, balls[index].speedGravity);
+		ball.GetComponent<Barr_cannon_ball>().bDirect = bDirect;
 		
 		xMusic.PlayEffectSensitive(gameObject, xMusic.me.s_b_cannon);
 		

@@ -40,7 +40,7 @@ public class Barr_faller : MonoBehaviour {
 		GetComponent<unlimit_object>().bShow = true;
 		// set position relative to camera
 		if (!gameObject.activeSelf) { gameObject.SetActive(true); }
-		basePos = (Vector3)(Vector2)Camera.main.gameObject.transform.position + new Vector3(10, y, 0);
+		basePos = (Vector3)(Vector2)Camera.main.gameObject.transform.position + new Vector3(unlimit_object.NEW_POS_X_DIST, y, 0);
 		gameObject.transform.position = basePos;
 
 		transform.localEulerAngles = new Vector3(0, 0, 0);

@@ -17,7 +17,7 @@ public class Barr_ring_stone : MonoBehaviour {
 		
 		GetComponent<unlimit_object>().bShow = true;
 		if (!gameObject.activeSelf) { gameObject.SetActive(true); }
-		gameObject.transform.position = (Vector3)(Vector2)Camera.main.gameObject.transform.position + new Vector3(10, 0, 0);
+		gameObject.transform.position = (Vector3)(Vector2)Camera.main.gameObject.transform.position + new Vector3(unlimit_object.NEW_POS_X_DIST, 0, 0);
 		
 		base_pos = gameObject.transform.position;
 		
@@ -47,7 +47,7 @@ public class Barr_ring_stone : MonoBehaviour {
 	}
 	
 	void Start () {
-		b = GameObject.Find("BirdPlayer");
+		bird = GameObject.Find("BirdPlayer");
 
 		state = 0;
 		
@@ -77,7 +77,7 @@ public class Barr_ring_stone : MonoBehaviour {
 	void Update () {
 		switch (state) {
 		case 0:
-			if (b.transform.position.x > transform.position.x) {
+			if (bird.transform.position.x > transform.position.x) {
 				state = 1;
 			}
 			break;
@@ -109,5 +109,5 @@ public class Barr_ring_stone : MonoBehaviour {
 			break;
 		}
 	}
-	GameObject b;
+	GameObject bird;
 }

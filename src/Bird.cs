@@ -99,9 +99,9 @@ public class Bird : MonoBehaviour {
 		}
 		
 		
-		int hit_index = hit.gameObject.layer;
+		int hit_layer = hit.gameObject.layer;
 		
-		if(hit_index == LayerMask.NameToLayer("Barrier") || hit_index == LayerMask.NameToLayer("BarrierBase") || hit_index == LayerMask.NameToLayer("BarrierBullet"))
+		if(hit_layer == LayerMask.NameToLayer("Barrier") || hit_layer == LayerMask.NameToLayer("BarrierBase") || hit_layer == LayerMask.NameToLayer("BarrierBullet"))
 		{
 			if(BirdMove.state == bState.State_WP || BirdMove.state == bState.State_DEAD) return;
 						
@@ -205,7 +205,7 @@ public class Bird : MonoBehaviour {
 			{
 				unlimit_res_main.create();
 				xMusic.me.PlaySound(xStage.me.s_die[UnityEngine.Random.Range(0,3)]);
-				StartCoroutine(waitForAdShow(0.9f));	
+				StartCoroutine(waitForAdShow(xData.AD_SHOW_DELAY));	
 			}
 			else
 			{//normal mode
@@ -213,21 +213,21 @@ public class Bird : MonoBehaviour {
 				{
 					dead_main.setShow();
 					xMusic.me.PlaySound(xStage.me.s_die[UnityEngine.Random.Range(0,3)]);
-					if(xStage.nRetryCount >= (xStage.nRetryCountForSkip-1)&&xStage.cur_stage!=8)//스테이지 건너뛰기 활성화
+					if(xStage.nRetryCount >= (xStage.nRetryCountForSkip-1)&&xStage.cur_stage!=xStage.STAGE_COUNT_IN_CHAPTER[xStage.cur_chapter])//스테이지 건너뛰기 활성화
 					{
 						xStage.nRetryCount = 0;
 						skip_main.push_index = xStage.cur_stage+1;
 						Instantiate(Resources.Load("_prefabs/_ui/UI_skip_stage_game"));
 					}
 					else
-						StartCoroutine(waitForAdShow(0.9f));	
+						StartCoroutine(waitForAdShow(xData.AD_SHOW_DELAY));	
 				}
 			}
 		}
-		else if(hit_index == LayerMask.NameToLayer("Key"))
+		else if(hit_layer == LayerMask.NameToLayer("Key"))
 		{
 		}
-		else if(hit_index == LayerMask.NameToLayer("Item"))
+		else if(hit_layer == LayerMask.NameToLayer("Item"))
 		{
 			if(BirdMove.state == bState.State_DEAD) return;
 			

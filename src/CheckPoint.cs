@@ -66,13 +66,13 @@ public class CheckPoint : MonoBehaviour
 	{
 		// Turns the last character of the collider's name into a digit; a name ending in 3 gives
 		// 3.
-		int num = cp_collider.gameObject.name[cp_collider.gameObject.name.Length - 1] - '0';
+		int cp_num = cp_collider.gameObject.name[cp_collider.gameObject.name.Length - 1] - '0';
 		dynamic_lock_icon = Instantiate (Resources.Load ("_prefabs/_cp/cp_lock_icon")) as GameObject;
 		xMaster.setPosXw (dynamic_lock_icon.gameObject, base.transform.position.x + 1.6f);
 		xMaster.setPosYw (dynamic_lock_icon.gameObject, base.transform.position.y + 0.8f);
 		// The key packs chapter, stage and that digit: chapter 1, stage 5, digit 3 gives cp01053.
 		// Without a stored 1, no state is set here.
-		if (PlayerPrefs.GetInt (string.Format ("cp{0:00}{1:00}{2:0}", xStage.cur_chapter, xStage.cur_stage, num), 0) == 1) {
+		if (PlayerPrefs.GetInt (string.Format ("cp{0:00}{1:00}{2:0}", xStage.cur_chapter, xStage.cur_stage, cp_num), 0) == 1) {
 			if (dynamic_lock_icon != null) {
 				xMaster.Move (dynamic_lock_icon.gameObject, 0f, 100f, 0f);
 			}

@@ -132,7 +132,7 @@ public class DRARIRAEveryplay : MonoBehaviour
 
             // Runs last and may still switch everything off: always in the editor, otherwise when
             // the stored version is below 19.
-            CheckVerion( mVer );
+            CheckVersion( mVer );
         }
     }		
     private void RecordingStarted()
@@ -180,7 +180,7 @@ public class DRARIRAEveryplay : MonoBehaviour
         mIsReadyForRecording = false;
         mIsSupport = false;
     }
-    void CheckVerion(int _ver)
+    void CheckVersion(int _ver)
     {
         if(Application.isEditor == true)
         {
@@ -196,7 +196,7 @@ public class DRARIRAEveryplay : MonoBehaviour
     //call Init from gameMain
     public void Init(int _androidVer)
     {
-        // Stores the version for CheckVerion and disables the component, which also clears
+        // Stores the version for CheckVersion and disables the component, which also clears
         // readiness and support.
         mVer = _androidVer;
         mIsSupport = false;

@@ -59,7 +59,7 @@ public class DRARIRAInappListener : MonoBehaviour
 		}
 	}
 
-	void purchaseFailedEvent(string error, int a)
+	void purchaseFailedEvent(string error, int response)
 	{
 		Debug.Log("purchaseFailedEvent: " + error);
 		mPurchaseCallback = null;

@@ -52,18 +52,18 @@ public class DRARIRANativeUtil
     }
     public static string GetSystemCountry()
     {
-        string count = "USA";
+        string country = "USA";
 
         if(Application.platform == RuntimePlatform.Android)
         {
-            count = mPlugin.CallStatic<string>("GetSystemCountry");
-            if(string.IsNullOrEmpty(count) == true)
+            country = mPlugin.CallStatic<string>("GetSystemCountry");
+            if(string.IsNullOrEmpty(country) == true)
             {
-                count = "USA";
+                country = "USA";
             }
         }
 
-        return count.ToUpper();
+        return country.ToUpper();
     }
     public static string GetCountryCode()
     {
