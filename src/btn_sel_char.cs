@@ -4,9 +4,6 @@ public class btn_sel_char : xUIButton
 {
 	void Start ()
 	{
-		tk2dSprite sprite;
-		tk2dSpriteAnimator animator;
-		tk2dSpriteAnimation lib;
 	}
 	
 	public GameObject bird_spr;

@@ -37,13 +37,6 @@ public class select_btn_sel_char : xUIButton {
 	
 	void onClick()
 	{
-		int my_bird = PlayerPrefs.GetInt("isMyBird" + bird_index,0);
-		
-		if(bird_index == 1)my_bird = 1;
-		
-		
-		
-		
 		capture.transform.position = new Vector3(transform.position.x,Camera.main.gameObject.transform.position.y+0.5f,0);
 		StartCoroutine(shake());
 		
