@@ -36,8 +36,8 @@ public class btn_chap : xUIButton
 		
 		if(nChapNext)
 		{
-			int cNextChapter = PlayerPrefs.GetInt("chapter_own"+xStage.cur_chapter, 0);
-			if(cNextChapter == 1)
+			int nextChapterOwned = PlayerPrefs.GetInt("chapter_own"+xStage.cur_chapter, 0);
+			if(nextChapterOwned == 1)
 			{
 				if(xStage.bDebug)
 				{

@@ -138,10 +138,10 @@ public class xStage : MonoBehaviour
             temp = Resources.Load("_prefabs/_ui/background" + cur_chapter_prev);
             if (temp != null)
             {
-                GameObject stage = Instantiate(temp) as GameObject;
+                GameObject bg = Instantiate(temp) as GameObject;
                 // Parenting the background to the main camera makes it move with the view.
-                stage.transform.parent = Camera.main.gameObject.transform;
-                stage.name = "background_new";
+                bg.transform.parent = Camera.main.gameObject.transform;
+                bg.name = "background_new";
             }
             else
             {
